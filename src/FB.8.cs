@@ -1,0 +1,334 @@
+using System;
+using System.Drawing;
+using GTA;
+using GTA.Native;
+using GTA.Math;
+using System.Windows.Forms;
+
+public partial class FB : Script
+{
+    void HandleItemFunction(string skinName, Color itemPrice, string typeName, string itemName, FB.b i)
+    {
+        this.Tick += delegate
+        {
+            if (menuCategory == "inventory")
+            {
+                // Deleting the selected row clears its slot to position 0 and id -1. Each branch
+                // then sets thisItemId to 0, so no later branch matches and only one slot is
+                // cleared per press.
+                if ((i.itemExists) && (selectedInventory == i.thisItemId) && (Game.IsKeyPressed(i.itemDeleteKey)) && (clickInterval < Game.GameTime))
+                {
+                    if (i.thisItemId == 1)
+                    {
+                        inventorySlot1position = 0;
+                        inventorySlot1 = -1;
+                        i.thisItemId = 0;
+                    }
+                    if (i.thisItemId == 2)
+                    {
+                        inventorySlot2position = 0;
+                        inventorySlot2 = -1;
+                        i.thisItemId = 0;
+                    }
+                    if (i.thisItemId == 3)
+                    {
+                        inventorySlot3position = 0;
+                        inventorySlot3 = -1;
+                        i.thisItemId = 0;
+                    }
+                    if (i.thisItemId == 4)
+                    {
+                        inventorySlot4position = 0;
+                        inventorySlot4 = -1;
+                        i.thisItemId = 0;
+                    }
+                    if (i.thisItemId == 5)
+                    {
+                        inventorySlot5position = 0;
+                        inventorySlot5 = -1;
+                        i.thisItemId = 0;
+                    }
+                    if (i.thisItemId == 6)
+                    {
+                        inventorySlot6position = 0;
+                        inventorySlot6 = -1;
+                        i.thisItemId = 0;
+                    }
+                    if (i.thisItemId == 7)
+                    {
+                        inventorySlot7position = 0;
+                        inventorySlot7 = -1;
+                        i.thisItemId = 0;
+                    }
+                    if (i.thisItemId == 8)
+                    {
+                        inventorySlot8position = 0;
+                        inventorySlot8 = -1;
+                        i.thisItemId = 0;
+                    }
+                }
+                // A delete press while a different row is selected hides this row too. The 150 ms
+                // clickInterval keeps one key hold from repeating every tick.
+                if ((Game.IsKeyPressed(i.itemDeleteKey)) && (clickInterval < Game.GameTime) && (selectedInventory != i.thisItemId) && (i.itemExists))
+                {
+                    i.itemExists = false;
+                    clickInterval = Game.GameTime + 150;
+                }
+                if ((menuCategory == "inventory") && (selectedInventory == i.thisItemId) && (i.itemExists))
+                {
+                    // KeyDown gives discrete presses: Return equips this row's skin and the delete
+                    // key resets the whole inventory count to 0 used and 8 empty slots.
+                    i.dr.KeyDown += delegate (object l, KeyEventArgs r)
+                    {
+                        if (r.KeyCode == Keys.Return && menuCategory == "inventory" && clickInterval < Game.GameTime)
+                        {
+                            if (i.itemExists)
+                                skin = skinName;
+                        }
+                        if (r.KeyCode == i.itemDeleteKey && itemsInInventory >= 1 && clickInterval < Game.GameTime)
+                        {
+                            // Every path that reacts to the delete key pushes clickInterval 150 ms
+                            // ahead, so the other rows ignore the same press.
+                            clickInterval = Game.GameTime + 150;
+                            itemsInInventory = 0;
+                            selectedInventory = 0;
+                            deleteSelectedInventoryItem = true;
+                            emptySlotsInInventory = 8;
+                            i.itemExists = false;
+                        }
+                    };
+                    // The selected row gets a zero-size, fully transparent background, so only the
+                    // price strip and text show. Unselected rows get a 370x50 grey box instead.
+                    UIContainer itemContainer = new UIContainer(i.itemPosition, new Size(0, 0), Color.FromArgb(0, 80, 80, 80));
+                    itemContainer.Draw();
+                    // itemPrice is a colour, drawn as a 10x50 strip just left of the row. Type
+                    // text sits at X+10 and the name at X+120, both 5 px down.
+                    UIContainer priceContainer = new UIContainer(new Point(itemContainer.Position.X - 10, itemContainer.Position.Y), new Size(10, 50), itemPrice);
+                    priceContainer.Draw();
+                    UIElement item = new UIText(typeName, new Point(itemContainer.Position.X + 10, itemContainer.Position.Y + 5), 0.8f, Color.FromArgb(255, 255, 255, 255), GTA.Font.ChaletComprimeCologne, false, true, true);
+                    item.Draw();
+                    UIElement item2 = new UIText(itemName, new Point(itemContainer.Position.X + 120, itemContainer.Position.Y + 5), 0.8f, Color.FromArgb(255, 255, 255, 255), GTA.Font.ChaletComprimeCologne, false, true, true);
+                    item2.Draw();
+                }
+                if ((menuCategory == "inventory") && (i.itemExists) && (!(selectedInventory == i.thisItemId)))
+                {
+                    UIContainer itemContainer = new UIContainer(i.itemPosition, new Size(370, 50), Color.FromArgb(255, 80, 80, 80));
+                    itemContainer.Draw();
+                    UIContainer priceContainer = new UIContainer(new Point(itemContainer.Position.X - 10, itemContainer.Position.Y), new Size(10, 50), itemPrice);
+                    priceContainer.Draw();
+                    UIElement item = new UIText(typeName, new Point(itemContainer.Position.X + 10, itemContainer.Position.Y + 5), 0.8f, Color.FromArgb(255, 255, 255, 255), GTA.Font.ChaletComprimeCologne, false, true, true);
+                    item.Draw();
+                    UIElement item2 = new UIText(itemName, new Point(itemContainer.Position.X + 120, itemContainer.Position.Y + 5), 0.8f, Color.FromArgb(255, 255, 255, 255), GTA.Font.ChaletComprimeCologne, false, true, true);
+                    item2.Draw();
+                }
+            }
+        };
+    }
+    /// <summary>
+    /// All arguments are copies captured by this closure, so setting itemExists here changes only
+    /// this row's drawing. The handler parameter is captured so the delegate can unsubscribe
+    /// itself.
+    /// </summary>
+    void DeleteAllItems(bool itemExists, int thisItemId, Point itemPosition, Color itemPrice, string typeName, string itemName, EventHandler handler, Keys itemDeleteKey)
+    {
+        this.Tick += handler = delegate (object sender, EventArgs e)
+        {
+            if (itemExists && menuCategory == "inventory")
+            {
+                if (selectedInventory != thisItemId)
+                {
+                    UIContainer itemContainer = new UIContainer(itemPosition, new Size(370, 50), Color.FromArgb(255, 80, 80, 80));
+                    itemContainer.Draw();
+                    UIContainer priceContainer = new UIContainer(new Point(itemContainer.Position.X - 10, itemContainer.Position.Y), new Size(10, 50), itemPrice);
+                    priceContainer.Draw();
+                    UIElement item = new UIText(typeName, new Point(itemContainer.Position.X + 10, itemContainer.Position.Y + 5), 0.8f, Color.FromArgb(255, 255, 255, 255), GTA.Font.ChaletComprimeCologne, false, true, true);
+                    item.Draw();
+                    UIElement item2 = new UIText(itemName, new Point(itemContainer.Position.X + 120, itemContainer.Position.Y + 5), 0.8f, Color.FromArgb(255, 255, 255, 255), GTA.Font.ChaletComprimeCologne, false, true, true);
+                    item2.Draw();
+                }
+                else
+                {
+                    UIContainer itemContainer = new UIContainer(itemPosition, new Size(0, 0), Color.FromArgb(0, 80, 80, 80));
+                    itemContainer.Draw();
+                    UIContainer priceContainer = new UIContainer(new Point(itemContainer.Position.X - 10, itemContainer.Position.Y), new Size(10, 50), itemPrice);
+                    priceContainer.Draw();
+                    UIElement item = new UIText(typeName, new Point(itemContainer.Position.X + 10, itemContainer.Position.Y + 5), 0.8f, Color.FromArgb(255, 255, 255, 255), GTA.Font.ChaletComprimeCologne, false, true, true);
+                    item.Draw();
+                    UIElement item2 = new UIText(itemName, new Point(itemContainer.Position.X + 120, itemContainer.Position.Y + 5), 0.8f, Color.FromArgb(255, 255, 255, 255), GTA.Font.ChaletComprimeCologne, false, true, true);
+                    item2.Draw();
+                }
+                // deleteAllItems is shared. Once any row sets it, every other row removes its own
+                // handler on its next tick, after drawing that tick.
+                if (deleteAllItems == true)
+                {
+                    itemExists = false;
+                    this.Tick -= handler;
+                }
+                else
+                {
+                    // Clearing all rows requires a full inventory (8 items), the key press on the
+                    // selected row, and the menu open on the inventory page.
+                    if (Game.IsKeyPressed(itemDeleteKey) && itemsInInventory >= 8 && selectedInventory == thisItemId && drawMenu == true && menuCategory == "inventory")
+                    {
+                        itemExists = false;
+                        itemsInInventory = 0;
+                        selectedInventory = 0;
+                        emptySlotsInInventory = 8;
+                        // The timer is set 5 ms ahead of the current game time.
+                        deleteAllItemsTimer = Game.GameTime + 5;
+                        deleteAllItems = true;
+                        this.Tick -= handler;
+                    }
+                }
+            }
+        };
+    }
+    /// <summary>
+    /// timer is an absolute Game.GameTime value in milliseconds. The banner draws every tick until
+    /// then, then the handler removes itself.
+    /// </summary>
+    void DrawTitleAwardSplash(long timer, string title, Color titleColor, string text, EventHandler handler)
+    {
+        this.Tick += handler = delegate (object sender, EventArgs e)
+        {
+            if (timer >= Game.GameTime)
+            {
+                // The 500x90 box is centred horizontally 190 px below screen centre. The title is
+                // drawn at +200 and the text at +235, both centred.
+                UIContainer slContainer = new UIContainer(new Point(UI.WIDTH / 2 - 250, UI.HEIGHT / 2 + 190), new Size(500, 90), Color.FromArgb(200, 0, 0, 0));
+                slContainer.Draw();
+                UIElement SlRemoved = new UIText(title, new Point(UI.WIDTH / 2, UI.HEIGHT / 2 + 200), 0.8f, titleColor, GTA.Font.ChaletComprimeCologne, true, true, true);
+                SlRemoved.Draw();
+                UIElement SlsRemoved = new UIText(text, new Point(UI.WIDTH / 2, UI.HEIGHT / 2 + 235), 0.6f, Color.White, GTA.Font.ChaletComprimeCologne, true, true, true);
+                SlsRemoved.Draw();
+            }
+            else
+            {
+                this.Tick -= handler;
+            }
+        };
+    }
+}
+public class FB_game_rank : Script
+{
+    Ped playerPed = Game.Player.Character;
+    Player player = Game.Player;
+    public FB_game_rank()
+    {
+        Tick += Events;
+        KeyDown += OnKeyDown;
+    }
+    public static bool restartAll;
+    public static long inverval;
+    public static bool event1;
+    public static bool event2;
+    /// <summary>
+    /// Runs every tick. Penalties apply only in classic mode with titles on, while the player is on
+    /// foot and at most 5 m above ground.
+    /// </summary>
+    void Events (object sender, EventArgs e)
+    {
+        // restartAll clears the one-shot flags and the ammo timer, so the next match can be
+        // penalised again.
+        if (restartAll)
+        {
+            restartAll = false;
+            inverval = 0;
+            event1 = false;
+            event2 = false;
+        }
+
+        if (FB_game.enablePlayers && Game.Player.Character.CurrentVehicle == null && Game.Player.Character.HeightAboveGround <= 5f && FB.enableTitles && FB_game.selectedGamemode == "classic")
+        {
+            // The brackets are checked from lowest title up, and event1 stops after the first
+            // match, so at most one kill penalty applies per reset. Example: title 4 with 7 kills
+            // fails the title ≤3 and ≤5 checks and matches title ≤8, kills ≤7, losing 3. Titles
+            // above 24 are never penalised here.
+            if (!event1 && FB.title <= 3 && FB_game.playersAlive <= 20 && !(FB_game.playersKilled > 5))
+            {
+                event1 = true;
+                FB.titleProgress = FB.titleProgress - 3;
+            }
+            if (!event1 && FB.title <= 5 && FB_game.playersAlive <= 20 && !(FB_game.playersKilled > 6))
+            {
+                event1 = true;
+                FB.titleProgress = FB.titleProgress - 3;
+            }
+            if (!event1 && FB.title <= 8 && FB_game.playersAlive <= 20 && !(FB_game.playersKilled > 7))
+            {
+                event1 = true;
+                FB.titleProgress = FB.titleProgress - 3;
+            }
+            if (!event1 && FB.title <= 12 && FB_game.playersAlive <= 20 && !(FB_game.playersKilled > 8))
+            {
+                event1 = true;
+                FB.titleProgress = FB.titleProgress - 4;
+            }
+            if (!event1 && FB.title <= 16 && FB_game.playersAlive <= 20 && !(FB_game.playersKilled > 9))
+            {
+                event1 = true;
+                FB.titleProgress = FB.titleProgress - 4;
+            }
+            if (!event1 && FB.title <= 18 && FB_game.playersAlive <= 20 && !(FB_game.playersKilled > 10))
+            {
+                event1 = true;
+                FB.titleProgress = FB.titleProgress - 5;
+            }
+            if (!event1 && FB.title <= 20 && FB_game.playersAlive <= 20 && !(FB_game.playersKilled > 11))
+            {
+                event1 = true;
+                FB.titleProgress = FB.titleProgress - 6;
+            }
+            if (!event1 && FB.title <= 22 && FB_game.playersAlive <= 20 && !(FB_game.playersKilled > 12))
+            {
+                event1 = true;
+                FB.titleProgress = FB.titleProgress - 7;
+            }
+            if (!event1 && FB.title <= 24 && FB_game.playersAlive <= 20 && !(FB_game.playersKilled > 13))
+            {
+                event1 = true;
+                FB.titleProgress = FB.titleProgress - 8;
+            }
+            // event2 is set on entry, so this block runs once per reset. On that pass a zero timer
+            // is first set 120000 ms (2 minutes) ahead.
+            if (!event2)
+            {
+                event2 = true;
+                if (inverval == 0)
+                {
+                    inverval = Game.GameTime + 120000;
+                }
+                // Each successful check moves the timer 2 minutes ahead. The later checks in the
+                // same pass then fail, so at most 2 progress is lost per pass.
+                if (inverval != 0 && inverval < Game.GameTime && Game.Player.Character.Weapons.Current.Ammo <= 50 && !(FB.title > 5))
+                {
+                    inverval = Game.GameTime + 120000;
+                    FB.titleProgress = FB.titleProgress - 2;
+                }
+                if (inverval != 0 && inverval < Game.GameTime && Game.Player.Character.Weapons.Current.Ammo <= 70 && !(FB.title > 10))
+                {
+                    inverval = Game.GameTime + 120000;
+                    FB.titleProgress = FB.titleProgress - 2;
+                }
+                if (inverval != 0 && inverval < Game.GameTime && Game.Player.Character.Weapons.Current.Ammo <= 90 && !(FB.title > 15))
+                {
+                    inverval = Game.GameTime + 120000;
+                    FB.titleProgress = FB.titleProgress - 2;
+                }
+                if (inverval != 0 && inverval < Game.GameTime && Game.Player.Character.Weapons.Current.Ammo <= 120 && !(FB.title > 20))
+                {
+                    inverval = Game.GameTime + 120000;
+                    FB.titleProgress = FB.titleProgress - 2;
+                }
+                if (inverval != 0 && inverval < Game.GameTime && Game.Player.Character.Weapons.Current.Ammo <= 140 && !(FB.title > 24))
+                {
+                    inverval = Game.GameTime + 120000;
+                    FB.titleProgress = FB.titleProgress - 2;
+                }
+            }
+        }
+    }
+    void OnKeyDown(object sender, KeyEventArgs e)
+    {
+    }
+}
