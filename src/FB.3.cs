@@ -1075,7 +1075,7 @@ public partial class FB : Script
             new UIText(text, new Point(170, 155), 0.3f, textColor, GTA.Font.ChaletComprimeCologne, false, false).Draw();
 
             //shape
-            new UIResRectangle(new Point(0, 115), new SizeF(348, 85), shapeColor).Draw();
+            new UIContainer(new Point(0, 115), new Size(348, 85), shapeColor).Draw();
 
             //timer
             if (Game.GameTime >= timer) Tick -= handler;

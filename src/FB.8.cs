@@ -7,6 +7,19 @@ using System.Windows.Forms;
 
 public partial class FB : Script
 {
+    /// <summary>
+    /// One inventory row: the locals that AddItemInInventory declares for it, and the script whose
+    /// KeyDown its Return and delete keys use.
+    /// </summary>
+    private sealed class b
+    {
+        public bool itemExists;
+        public int thisItemId;
+        public Keys itemDeleteKey;
+        public Point itemPosition;
+        public FB dr;
+    }
+
     void HandleItemFunction(string skinName, Color itemPrice, string typeName, string itemName, FB.b i)
     {
         this.Tick += delegate

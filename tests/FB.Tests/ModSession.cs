@@ -1,0 +1,60 @@
+using System;
+using System.IO;
+using System.Linq;
+using GTA;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// The mod as the script host runs it, in an application domain of its own, so that every test
+/// starts from the mod's and the world's first state, in an empty working folder of its own.
+/// </summary>
+public sealed class ModSession : IDisposable
+{
+    readonly AppDomain domain;
+    readonly Inside inside;
+    public readonly string Folder = Path.Combine(Path.GetTempPath(), "fb-test-" + Guid.NewGuid().ToString("N"));
+
+    public ModSession(Action<string> prepareFolder = null)
+    {
+        Directory.CreateDirectory(Folder);
+        prepareFolder?.Invoke(Folder);
+        Environment.CurrentDirectory = Folder;
+        domain = AppDomain.CreateDomain(Folder, null, AppDomain.CurrentDomain.SetupInformation);
+        inside = (Inside)domain.CreateInstanceAndUnwrap(typeof(Inside).Assembly.FullName, typeof(Inside).FullName);
+        inside.Start();
+    }
+
+    public string DataFile => Path.Combine(Folder, "scripts\\FiveBattlegroundsData.fb");
+
+    /// <summary>Runs host commands, one a line, and returns what they print.</summary>
+    public string Do(params string[] commands) => inside.Do(commands);
+
+    /// <summary>Runs a capture-free lambda inside the mod's domain, e.g. to read or set a static.</summary>
+    public T Run<T>(Func<T> f) => inside.Run(f);
+
+    /// <summary>Opens the menu with the start key and waits out the splash.</summary>
+    public string OpenMenu() => Do("press F6", "wait 16000", "screen");
+
+    public void Dispose()
+    {
+        inside.Do(new[] { "quit" });
+        AppDomain.Unload(domain);
+        Environment.CurrentDirectory = Path.GetTempPath();
+        Directory.Delete(Folder, true);
+    }
+
+    sealed class Inside : MarshalByRefObject
+    {
+        ScriptHost host;
+        public void Start()
+        {
+            host = new ScriptHost();
+            host.Execute("seed 1");
+            host.Load(typeof(FB).Assembly.Location);
+        }
+        public string Do(string[] commands) => string.Join("\n", commands.Select(host.Execute).Where(s => s.Length > 0));
+        public T Run<T>(Func<T> f) => f();
+    }
+}
