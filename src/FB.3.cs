@@ -100,6 +100,7 @@ public partial class FB : Script
     /// Holds the ped model name that the inventory assigns when an outfit is equipped.
     /// </summary>
     public static string skin = "player_one";
+    public static string modVersion = typeof(FB).Assembly.GetName().Version.ToString();
     public static int battlePoints = 0;
     public static int fiveGold = 0;
     public static int rank = 1;

@@ -151,6 +151,22 @@ public class FB_game : Script
     public static bool enableLoot = false;
     public static int debugLootCount = 0;
     public static string debugLootDeleteReason = "UNKNOWN";
+    /// <summary>
+    /// The texts of the loot messages, in the mod's language.
+    /// </summary>
+    public static LootTexts language = new LootTexts();
+    public class LootTexts
+    {
+        public string lootDestroyed => FB.modLanguage == "russian" ? "ЛУТ УДАЛЕН" : "LOOT DESTROYED";
+        public string wallAutosolverLootCleaned => FB.modLanguage == "russian" ? "ЛУТ У СТЕНЫ УДАЛЕН" : "LOOT BY A WALL CLEANED";
+    }
+    /// <summary>
+    /// A message for the mod's developers, kept where the other loot handlers leave theirs.
+    /// </summary>
+    public static void dev_message(string message)
+    {
+        debugLootDeleteReason = message;
+    }
 
     public static float minLootSpawnDistance = 30;
     public static float maxLootSpawnDistance = 35;

@@ -129,3 +129,25 @@ public partial class FB_game_loot : Script {
         gb_loot.Tick += handler;
     }
 }
+
+public partial class FB_game_loot : Script {
+    /// <summary>
+    /// One grenade pickup: its Tick handler, the prop and whether it still exists, and the call
+    /// of CreateLootExplosion that spawned it.
+    /// </summary>
+    private sealed partial class cz {
+        internal LootItem lk;
+        internal EventHandler handler;
+    }
+
+    private sealed class LootItem {
+        internal Prop loot;
+        internal bool exists;
+        internal LootSpawn lj;
+    }
+
+    private sealed class LootSpawn {
+        internal int currentItemNearId;
+        internal FB_game_loot li;
+    }
+}

@@ -287,3 +287,28 @@ public partial class FB_game_loot : Script
         }
     }
 }
+
+public partial class FB_game_loot : Script
+{
+    /// <summary>
+    /// One loot ped's Tick handler and the state it keeps between ticks.
+    /// </summary>
+    private sealed partial class LootPedTick
+    {
+        internal LootPedState state;
+        internal EventHandler handler;
+    }
+
+    private sealed class LootPedState
+    {
+        internal LootPed lootPed;
+        internal long taskInterval;
+        internal int attackStyle;
+    }
+
+    private sealed class LootPed
+    {
+        internal Ped ped;
+        internal FB_game_loot script;
+    }
+}

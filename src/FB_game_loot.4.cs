@@ -5,7 +5,7 @@ using System;
 using System.Windows.Forms;
 using System.Linq;
 
-public class FB_game_loot : Script
+public partial class FB_game_loot : Script
 {
     /// <summary>
     /// Drops one grenade pickup near a recognised loot prop, or at the custom position when it is
@@ -360,9 +360,9 @@ public class FB_game_loot : Script
         {
             if (lootChance == 1)
             {
-                // Read by the Tick handler, so the delete runs at most once even if another tick
-                // arrives before the handler is removed.
-                bool exists = true;
+                // Read by both Tick handlers, so the delete runs at most once even if another tick
+                // arrives before a handler is removed.
+                cz pickUp = new cz { lk = new LootItem { exists = true, lj = new LootSpawn { currentItemNearId = currentItemNearId, li = this } } };
                 GTA.Prop loot = null;
                 
                 if (customPositionOrSetItToVectorZeroToDisable == Vector3.Zero)
@@ -385,19 +385,22 @@ public class FB_game_loot : Script
                 // This counter goes up once per spawned pickup. It comes back down only in the
                 // delete branch below, so it tracks the pickups that are still alive.
                 FB_game.debugLootCount += 1;
+                // cz shows the E prompt and lets the player pick the grenade up.
+                pickUp.lk.loot = loot;
+                Tick += pickUp.handler = pickUp.OnTick;
                 // The handler is declared first and then assigned in the same statement. This lets
                 // the lambda refer to itself and unsubscribe.
                 EventHandler handler = null;
                 Tick += handler = (sender, e) =>
                 {
-                    if (exists == true)
+                    if (pickUp.lk.exists == true)
                     {
                         // The distance is measured from the pickup's current position, not from
                         // lootPos, so the ground snap above counts.
                         if (loot.Position.DistanceTo(Game.Player.Character.Position) >= distanceAfterLootDelete)// delete loot if far
                         {
                             loot.Delete();
-                            exists = false;
+                            pickUp.lk.exists = false;
                             // The message depends on the source: a loot-prop spot or a custom
                             // position.
                             if (customPositionOrSetItToVectorZeroToDisable == Vector3.Zero)
@@ -411,10 +414,16 @@ public class FB_game_loot : Script
                             FB_game.debugLootCount -= 1;
 
 
-                            // The handler removes itself so the Tick list does not keep growing by
+                            // Both handlers are removed so the Tick list does not keep growing by
                             // one closure per spawned pickup.
                             Tick -= handler;
+                            Tick -= pickUp.handler;
                         }
+                    }
+                    else
+                    {
+                        // Picked up: cz has already deleted the grenade and removed its handler.
+                        Tick -= handler;
                     }
                 };
             }

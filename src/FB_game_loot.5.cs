@@ -134,7 +134,7 @@ public partial class FB_game_loot : Script
 
                     // Applies the zone behaviour to this ped. It is done before the Z fix and the
                     // relationship setup below.
-                    AddZoneFunction(ped, true, 1);
+                    EntityAI(ped, 1, true);
 
                     // apply some map Z height fix on player spawn
                     ped.Position = new Vector3(ped.Position.X, ped.Position.Y, World.GetGroundHeight(new Vector2(ped.Position.X, ped.Position.Y)));
@@ -656,7 +656,7 @@ public partial class FB_game_loot : Script
                     // ease in LOD distance for ped
                     EaseChangeLodDistance(ped, ped.LodDistance);
 
-                    AddZoneFunction(ped, true, 1);
+                    EntityAI(ped, 1, true);
 
                     // apply some map Z height fix on player spawn
                     ped.Position = new Vector3(ped.Position.X, ped.Position.Y, World.GetGroundHeight(new Vector2(ped.Position.X, ped.Position.Y)));

@@ -4,6 +4,7 @@ using GTA.Native;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using FiveBattlegrounds;
 
 public partial class FB_game_loot : Script
 {
@@ -88,7 +89,7 @@ public partial class FB_game_loot : Script
     }
 
     // function for UI hit crosshair message
-    private void DrawHitCrosshairMessage(Ped ped)
+    private void DrawHitCrosshairMessageOLD(Ped ped)
     {
         // Nothing is subscribed when the flag is off, so the aim percent is not raised either.
         if (FB.drawHitOrKillMessages)
@@ -112,7 +113,7 @@ public partial class FB_game_loot : Script
                 {
                     // The flag limits this to one increment per registered hit, even though the
                     // handler runs on many ticks.
-                    FB_game.playerAimPercent++;
+                    FB.aimPercent++;
                     aimPercentAdded = true;
                 }
 
@@ -128,7 +129,7 @@ public partial class FB_game_loot : Script
     }
 
     // function for UI kill crosshair message
-    private void DrawKillCrosshairMessage()
+    private void DrawKillCrosshairMessageOLD()
     {
         if (FB.drawHitOrKillMessages)
         {
@@ -155,7 +156,7 @@ public partial class FB_game_loot : Script
     }
 
     // function for UI kills message
-    private void DrawKillsMessage()
+    private void DrawKillsMessageOLD()
     {
         // Each call keeps its own fade state. Several kills in a row run separate overlapping
         // fades of the same text.
@@ -207,7 +208,7 @@ public partial class FB_game_loot : Script
                 // increase total player kills
                 if (!totalKillAdded)
                 {
-                    FB_game.totalPlayerKills++;
+                    FB.totalKills++;
                     totalKillAdded = true;
                 }
             }
@@ -215,7 +216,7 @@ public partial class FB_game_loot : Script
             // increase player aim percent if enemy hit (one time card)
             if (!aimPercentAdded)
             {
-                FB_game.playerAimPercent++;
+                FB.aimPercent++;
                 aimPercentAdded = true;
             }
         };
@@ -257,7 +258,7 @@ public partial class FB_game_loot : Script
         bool exists = loot.Exists();
         // The id is captured at spawn time. currentNearLootId holds the one item allowed to show a
         // prompt, and 0 means none is claimed.
-        int currentItemNearId = FB_game.currentItemId;
+        int currentItemNearId = FB_game.nearLootLastId;
         // The pickup radius is 2.5 and the removal radius is 50. A prop is dropped only once the
         // player is 50 units or more away.
         float distanceAfterLootDelete = 50f;
@@ -352,7 +353,7 @@ public partial class FB_game_loot : Script
         // Existence is sampled only once. If creation failed, the handler does nothing and stays
         // subscribed.
         bool exists = loot.Exists();
-        int currentItemNearId = FB_game.currentItemId;
+        int currentItemNearId = FB_game.nearLootLastId;
         float distanceAfterLootDelete = 50f;
 
         Tick += handler = (sender, e) =>
@@ -436,7 +437,7 @@ public partial class FB_game_loot : Script
         FB_game.debugLootCount++;
 
         bool exists = loot.Exists();
-        int currentItemNearId = FB_game.currentItemId;
+        int currentItemNearId = FB_game.nearLootLastId;
         float distanceAfterLootDelete = 50f;
 
         Tick += handler = (sender, e) =>
@@ -520,7 +521,7 @@ public partial class FB_game_loot : Script
         FB_game.debugLootCount++;
 
         bool exists = loot.Exists();
-        int currentItemNearId = FB_game.currentItemId;
+        int currentItemNearId = FB_game.nearLootLastId;
         float distanceAfterLootDelete = 50f;
 
         Tick += handler = (sender, e) =>
@@ -604,7 +605,7 @@ public partial class FB_game_loot : Script
         FB_game.debugLootCount++;
 
         bool exists = loot.Exists();
-        int currentItemNearId = FB_game.currentItemId;
+        int currentItemNearId = FB_game.nearLootLastId;
         float distanceAfterLootDelete = 50f;
 
         Tick += handler = (sender, e) =>
@@ -687,7 +688,7 @@ public partial class FB_game_loot : Script
         FB_game.debugLootCount++;
 
         bool exists = loot.Exists();
-        int currentItemNearId = FB_game.currentItemId;
+        int currentItemNearId = FB_game.nearLootLastId;
         float distanceAfterLootDelete = 50f;
 
         Tick += handler = (sender, e) =>
@@ -771,7 +772,7 @@ public partial class FB_game_loot : Script
         FB_game.debugLootCount++;
 
         bool exists = loot.Exists();
-        int currentItemNearId = FB_game.currentItemId;
+        int currentItemNearId = FB_game.nearLootLastId;
         float distanceAfterLootDelete = 50f;
 
         Tick += handler = (sender, e) =>

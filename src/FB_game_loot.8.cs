@@ -13,13 +13,13 @@ public partial class FB_game_loot : Script
     /// The prop is removed when the player moves far enough away. Each call adds its own Tick
     /// handler, which removes itself when done.
     /// </summary>
-    public void spawnLootRifle(Vector3 position) 
+    public void spawnLootRifle(Vector3 position, float distanceAfterLootDelete) 
     {
         Prop loot;
         bool exists = true;
         // Each pickup gets its own nonzero id from the shared counter. currentNearLootId holds the
         // id of the one pickup allowed to show its prompt, and 0 means no pickup holds it.
-        var currentItemNearId = ++FB_game.currentItemNearId;
+        var currentItemNearId = ++FB_game.nearLootLastId;
         FB_game.debugLootDeleteReason = "LOOT SPAWNED";
         // Weapon props are placed 0.8 below the given position.
         loot = World.CreateProp(new Model("w_ar_m4lstock"),
@@ -113,11 +113,11 @@ public partial class FB_game_loot : Script
     /// <summary>
     /// Same as spawnLootRifle, but with the MG prop and the MG weapon.
     /// </summary>
-    public void spawnLootLMG(Vector3 position) 
+    public void spawnLootLMG(Vector3 position, float distanceAfterLootDelete) 
     {
         Prop loot;
         bool exists = true;
-        var currentItemNearId = ++FB_game.currentItemNearId;
+        var currentItemNearId = ++FB_game.nearLootLastId;
         FB_game.debugLootDeleteReason = "LOOT SPAWNED";
         loot = World.CreateProp(new Model("w_mg_mg"),
             new Vector3(position.X, position.Y, position.Z - 0.8f), false, false);
@@ -185,7 +185,7 @@ public partial class FB_game_loot : Script
     {
         Prop loot;
         bool exists = true;
-        var currentItemNearId = ++FB_game.currentItemNearId;
+        var currentItemNearId = ++FB_game.nearLootLastId;
         FB_game.debugLootDeleteReason = "LOOT SPAWNED";
         // Ammo props are placed 1.1 above the given position, unlike weapon props, which are
         // placed below it.
@@ -266,7 +266,7 @@ public partial class FB_game_loot : Script
     {
         Prop loot;
         bool exists = true;
-        var currentItemNearId = ++FB_game.currentItemNearId;
+        var currentItemNearId = ++FB_game.nearLootLastId;
         FB_game.debugLootDeleteReason = "LOOT SPAWNED";
         loot = World.CreateProp(new Model("w_mg_mgammo"),
             new Vector3(position.X, position.Y, position.Z + 1.1f), false, false);
@@ -334,11 +334,11 @@ public partial class FB_game_loot : Script
     /// <summary>
     /// Same as spawnLootRifle, but gives a DoubleBarrelShotgun.
     /// </summary>
-    public void spawnLootShotgun(Vector3 position) 
+    public void spawnLootShotgun(Vector3 position, float distanceAfterLootDelete) 
     {
         Prop loot;
         bool exists = true;
-        var currentItemNearId = ++FB_game.currentItemNearId;
+        var currentItemNearId = ++FB_game.nearLootLastId;
         FB_game.debugLootDeleteReason = "LOOT SPAWNED";
         loot = World.CreateProp(new Model("w_sg_doublebarrel"),
             new Vector3(position.X, position.Y, position.Z - 0.8f), false, false);

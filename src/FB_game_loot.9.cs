@@ -5,12 +5,8 @@ using System; using System.Collections.Generic; using System.Linq; using System.
 /// own handler onto this script's Tick event, so the script has to stay loaded for as long as any
 /// loot exists.
 /// </summary>
-public class FB_game_loot : Script
+public partial class FB_game_loot : Script
 {
-  public FB_game_loot()
-  {
-
-  }
 }
 
 /// <summary>

@@ -52,7 +52,7 @@ namespace GTA
 
         public static implicit operator Model(int source) => new Model(source);
         public static implicit operator Model(string source) => new Model(source);
-        public static implicit operator Model(VehicleHash source) => new Model(unchecked((int)source));
+        public static implicit operator Model(VehicleHash source) => new Model(source.ToString());
         public static implicit operator int(Model source) => source.Hash;
         public static bool operator ==(Model left, Model right) => left.Hash == right.Hash;
         public static bool operator !=(Model left, Model right) => left.Hash != right.Hash;
@@ -65,7 +65,7 @@ namespace GTA
     {
         static int lastHandle;
         internal readonly int Handle = ++lastHandle;
-        internal bool deleted;
+        internal bool deleted, noLongerNeeded;
         Vector3 position;
         internal Vector3 rotation;
 
@@ -90,7 +90,7 @@ namespace GTA
 
         public bool Exists() => !deleted;
         public void Delete() { deleted = true; World.Remove(this); }
-        public void MarkAsNoLongerNeeded() { }
+        public void MarkAsNoLongerNeeded() => noLongerNeeded = true;
         public void ApplyForce(Vector3 direction) { }
         public Vector3 GetOffsetInWorldCoords(Vector3 offset) => Position.Offset(Heading, offset);
     }

@@ -48,7 +48,11 @@ namespace GTA
                 if (stopping) break;
                 try
                 {
-                    while (keys.Count > 0) KeyDown?.Invoke(this, keys.Dequeue());
+                    while (keys.Count > 0)
+                    {
+                        var key = keys.Dequeue();
+                        KeyDown?.Invoke(this, key);
+                    }
                     Tick?.Invoke(this, EventArgs.Empty);
                 }
                 catch (Exception e)

@@ -44,6 +44,13 @@ namespace GTA
             Game.GameTime += FrameMs;
             Game.LastFrameTime = FrameMs / 1000f;
             UI.Drawing = new List<string>();
+            // Vehicles go forward at their speed, peds on foot come down to the ground at a
+            // parachute's pace, and peds that the mod gave up on are cleared once dead.
+            foreach (var vehicle in World.GetAllVehicles().Where(v => v.Speed != 0))
+                vehicle.Position = vehicle.GetOffsetInWorldCoords(new Vector3(0, vehicle.Speed * FrameMs / 1000f, 0));
+            foreach (var ped in World.GetAllPeds().Where(p => p.CurrentVehicle == null && !p.FreezePosition && p.HeightAboveGround > 0))
+                ped.Position = new Vector3(ped.Position.X, ped.Position.Y, System.Math.Max(World.GroundZ, ped.Position.Z - 6f * FrameMs / 1000f));
+            World.Entities.RemoveAll(e => e.noLongerNeeded && e.IsDead);
             foreach (var script in scripts.Where(s => s.wakeAt <= Game.GameTime))
             {
                 script.resume.Release();
@@ -91,6 +98,8 @@ namespace GTA
                     return Describe(Game.Player.Character) + "\n" + Weapons(Game.Player.Character);
                 case "peds":
                     return string.Join("\n", World.Peds.Select(Describe));
+                case "props":
+                    return string.Join("\n", World.GetAllProps().Select(p => string.Format(inv, "prop {0} {1} at {2}", p.Handle, p.Model, p.Position)));
                 case "quit":
                     Quit();
                     return "";
@@ -147,6 +156,8 @@ namespace GTA
             var s = new StringBuilder();
             s.AppendFormat(inv, "ped {0} {1} at {2} health {3}/{4}", ped.Handle, ped.Model, ped.Position, ped.Health, ped.MaxHealth);
             if (ped.IsDead) s.Append(" dead");
+            if (ped.Weapons.Current.Hash != WeaponHash.Unarmed) s.Append(" armed " + ped.Weapons.Current.Hash);
+            if (ped != Game.Player.Character && World.Relationships.TryGetValue(Tuple.Create(ped.RelationshipGroup, Game.Player.Character.RelationshipGroup), out var r) && r == Relationship.Hate) s.Append(" hostile");
             if (ped.CurrentVehicle != null) s.Append(" in vehicle " + ped.CurrentVehicle.Model);
             if (ped == Game.Player.Character) s.Append(Game.Player.CanControlCharacter ? " control on" : " control off").Append(ped.FreezePosition ? " frozen" : "");
             return s.ToString();
