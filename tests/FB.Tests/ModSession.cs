@@ -37,6 +37,28 @@ public sealed class ModSession : IDisposable
     /// <summary>Opens the menu with the start key and waits out the splash.</summary>
     public string OpenMenu() => Do("press F6", "wait 16000", "screen");
 
+    /// <summary>Starts a classic (or arcade) match from the START tab and waits until the player rides in the plane.</summary>
+    public void StartMatch(bool arcade = false)
+    {
+        OpenMenu();
+        Do("press Return", "wait 200", arcade ? "press Down" : "wait 20", "press Return");
+        while (!Run(() => FB_game.planeCreated)) Do("wait 1000");
+    }
+
+    /// <summary>Starts a classic match, jumps once the lock has run out and lands at 0 0.</summary>
+    public void Land()
+    {
+        StartMatch();
+        Do("wait 18000", "press F", "move 0 0", "wait 20");
+    }
+
+    /// <summary>Where the first prop whose model name starts so lies, as "X Y", or null.</summary>
+    public string Where(string model)
+    {
+        var line = Do("props").Split('\n').FirstOrDefault(l => l.Split(' ')[2].StartsWith(model));
+        return line == null ? null : string.Join(" ", line.Split(' ').Skip(4).Take(2));
+    }
+
     public void Dispose()
     {
         inside.Do(new[] { "quit" });
