@@ -1039,10 +1039,8 @@ public partial class FB : Script
                         skin = skinName;
                     }
                 }
-                EventHandler handler = null;
-                Tick += handler = delegate
-                {
-                };
+                // The row is drawn, worn and deleted by HandleItemFunction on every tick.
+                HandleItemFunction(skinName, itemPrice, typeName, itemName, new b { itemExists = itemExists, thisItemId = thisItemId, itemDeleteKey = itemDeleteKey, itemPosition = itemPosition, dr = this });
             }
         }
     }

@@ -713,7 +713,7 @@ public partial class FB : Script
         }
     }
 
-    private sealed partial class i
+    private sealed partial class c
     {
         /// <summary>
         /// These fields have the same types as skinName, itemPrice, typeName, itemName, item and
@@ -723,7 +723,7 @@ public partial class FB : Script
         public Color itemPrice;
         public string typeName;
         public string itemName;
-        public b em;
-        public KeyEventHandler en;
+        public b ds;
+        public KeyEventHandler dt;
     }
 }

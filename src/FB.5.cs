@@ -3,13 +3,11 @@ using System.Windows.Forms;
 using GTA;
 using GTA.Math;
 using GTA.Native;
-using FBmenu01;
-using static FBmenu01.IniReader;
 
 public partial class FB : Script
 {
     
-        private void inventoryMenu()
+        private void inventoryMenu(bool itemExists, int thisItemId, Keys itemDeleteKey, Point itemPosition, Color itemPrice, string typeName, string itemName, string skinName, FB lblMod)
         {
             // Runs once per item row per frame; thisItemId, itemExists and the item fields
             // describe the row being drawn.

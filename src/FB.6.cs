@@ -692,7 +692,7 @@ public partial class FB : Script
         }
     }
 
-    private sealed partial class w
+    private sealed partial class InventorySkinItem1
     {
         /// <summary>
         /// Same row display fields as s, with the owning row in ga and the handler cache in gb.

@@ -665,7 +665,7 @@ public partial class FB : GTA.Script
         }
     }
 
-    private sealed partial class InventorySkinItem6
+    private sealed partial class q
     {
         /// <summary>
         /// These are the display and equip data for one item: skinName is written to FB.skin on
@@ -675,10 +675,10 @@ public partial class FB : GTA.Script
         public Color itemPrice;
         public string typeName;
         public string itemName;
-        public FB.b slot;
+        public FB.b fg;
         /// <summary>
         /// This holds the handler created on first selection, so that it is created only once.
         /// </summary>
-        public KeyEventHandler keyHandler;
+        public KeyEventHandler fh;
     }
 }
