@@ -295,7 +295,7 @@ public class FB_data : Script
             dataLoaded = true;
             dataFileExists = true;
         }
-        else if (!File.Exists("scripts\\FiveBattlegrounds.fb") && dataLoaded == false)
+        else if (!File.Exists("scripts\\FiveBattlegroundsData.fb") && dataLoaded == false)
         {
             dataLoaded = true;
             dataFileExists = false;
