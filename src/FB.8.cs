@@ -302,8 +302,8 @@ public class FB_game_rank : Script
                 event1 = true;
                 FB.titleProgress = FB.titleProgress - 8;
             }
-            // event2 is set on entry, so this block runs once per reset. On that pass a zero timer
-            // is first set 120000 ms (2 minutes) ahead.
+            // event2 arms the timer once per reset, 120000 ms (2 minutes) ahead. The ammo checks
+            // below run on every pass once it is armed.
             if (!event2)
             {
                 event2 = true;
@@ -311,33 +311,33 @@ public class FB_game_rank : Script
                 {
                     inverval = Game.GameTime + 120000;
                 }
-                // Each successful check moves the timer 2 minutes ahead. The later checks in the
-                // same pass then fail, so at most 2 progress is lost per pass.
-                if (inverval != 0 && inverval < Game.GameTime && Game.Player.Character.Weapons.Current.Ammo <= 50 && !(FB.title > 5))
-                {
-                    inverval = Game.GameTime + 120000;
-                    FB.titleProgress = FB.titleProgress - 2;
-                }
-                if (inverval != 0 && inverval < Game.GameTime && Game.Player.Character.Weapons.Current.Ammo <= 70 && !(FB.title > 10))
-                {
-                    inverval = Game.GameTime + 120000;
-                    FB.titleProgress = FB.titleProgress - 2;
-                }
-                if (inverval != 0 && inverval < Game.GameTime && Game.Player.Character.Weapons.Current.Ammo <= 90 && !(FB.title > 15))
-                {
-                    inverval = Game.GameTime + 120000;
-                    FB.titleProgress = FB.titleProgress - 2;
-                }
-                if (inverval != 0 && inverval < Game.GameTime && Game.Player.Character.Weapons.Current.Ammo <= 120 && !(FB.title > 20))
-                {
-                    inverval = Game.GameTime + 120000;
-                    FB.titleProgress = FB.titleProgress - 2;
-                }
-                if (inverval != 0 && inverval < Game.GameTime && Game.Player.Character.Weapons.Current.Ammo <= 140 && !(FB.title > 24))
-                {
-                    inverval = Game.GameTime + 120000;
-                    FB.titleProgress = FB.titleProgress - 2;
-                }
+            }
+            // Each successful check moves the timer 2 minutes ahead. The later checks in the
+            // same pass then fail, so at most 2 progress is lost per pass.
+            if (inverval != 0 && inverval < Game.GameTime && Game.Player.Character.Weapons.Current.Ammo <= 50 && !(FB.title > 5))
+            {
+                inverval = Game.GameTime + 120000;
+                FB.titleProgress = FB.titleProgress - 2;
+            }
+            if (inverval != 0 && inverval < Game.GameTime && Game.Player.Character.Weapons.Current.Ammo <= 70 && !(FB.title > 10))
+            {
+                inverval = Game.GameTime + 120000;
+                FB.titleProgress = FB.titleProgress - 2;
+            }
+            if (inverval != 0 && inverval < Game.GameTime && Game.Player.Character.Weapons.Current.Ammo <= 90 && !(FB.title > 15))
+            {
+                inverval = Game.GameTime + 120000;
+                FB.titleProgress = FB.titleProgress - 2;
+            }
+            if (inverval != 0 && inverval < Game.GameTime && Game.Player.Character.Weapons.Current.Ammo <= 120 && !(FB.title > 20))
+            {
+                inverval = Game.GameTime + 120000;
+                FB.titleProgress = FB.titleProgress - 2;
+            }
+            if (inverval != 0 && inverval < Game.GameTime && Game.Player.Character.Weapons.Current.Ammo <= 140 && !(FB.title > 24))
+            {
+                inverval = Game.GameTime + 120000;
+                FB.titleProgress = FB.titleProgress - 2;
             }
         }
     }

@@ -89,7 +89,13 @@ namespace GTA
         public bool IsInAir => this is Ped p && p.CurrentVehicle == null && HeightAboveGround > 1f;
 
         public bool Exists() => !deleted;
-        public void Delete() { deleted = true; World.Remove(this); }
+        /// <summary>As in the game, the player's own ped is never deleted.</summary>
+        public void Delete()
+        {
+            if (this == Game.Player.Character) return;
+            deleted = true;
+            World.Remove(this);
+        }
         public void MarkAsNoLongerNeeded() => noLongerNeeded = true;
         public void ApplyForce(Vector3 direction) { }
         public Vector3 GetOffsetInWorldCoords(Vector3 offset) => Position.Offset(Heading, offset);

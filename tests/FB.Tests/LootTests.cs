@@ -4,18 +4,18 @@ using Xunit;
 
 public class LootTests
 {
-    // Loot props of the loot tables, placed around 0 0 and 35 0, where the player walks.
-    static readonly string[] lootProps =
+    // Loot props of the loot tables, placed around the zone's centre and 35 m east of it, where the player walks.
+    static string[] LootProps(ModSession game) => new[]
     {
-        "prop -686494084 10 0", "prop -1094431857 -10 0", "prop -1317098115 0 10", "prop 1502702711 0 -10",
-        "prop -686494084 40 0", "prop -1094431857 30 0", "prop -1317098115 40 10", "prop 1502702711 40 -10",
+        "prop -686494084 " + game.At(10, 0), "prop -1094431857 " + game.At(-10, 0), "prop -1317098115 " + game.At(0, 10), "prop 1502702711 " + game.At(0, -10),
+        "prop -686494084 " + game.At(40, 0), "prop -1094431857 " + game.At(30, 0), "prop -1317098115 " + game.At(40, 10), "prop 1502702711 " + game.At(40, -10),
     };
 
     static void WalkAmongLootProps(ModSession game)
     {
-        game.Do(lootProps);
-        for (int i = 0; i < 3; i++) game.Do("wait 100", "move 35 0", "wait 100", "move 65 0");
-        game.Do("wait 100", "move 35 0", "wait 100");
+        game.Do(LootProps(game));
+        for (int i = 0; i < 3; i++) game.Do("wait 100", "move " + game.At(35, 0), "wait 100", "move " + game.At(65, 0));
+        game.Do("wait 100", "move " + game.At(35, 0), "wait 100");
     }
 
     [Fact]
@@ -24,30 +24,36 @@ public class LootTests
         using (var game = new ModSession())
         {
             game.Land();
-            game.Do(lootProps);
+            game.Do(LootProps(game));
             Assert.Null(game.Where("w_"));
-            game.Do("wait 100", "move 35 0", "wait 100");
+            game.Do("wait 100", "move " + game.At(35, 0), "wait 100");
             int near = game.Do("props").Split('\n').Length;
-            Assert.True(near > lootProps.Length, game.Do("props"));
-            game.Do("move 200 0", "wait 100");
-            Assert.Equal(lootProps.Length, game.Do("props").Split('\n').Length);
+            Assert.True(near > 8, game.Do("props"));
+            game.Do("move " + game.At(200, 0), "wait 100");
+            Assert.Equal(8, game.Do("props").Split('\n').Length);
             Assert.Equal(0, game.Run(() => FB_game.debugLootCount));
         }
     }
 
     /// <summary>
-    /// Walks onto the first item of those models, if one is left, and presses E until it is gone:
-    /// one press takes the item that holds the prompt, which may be another one lying there.
+    /// Walks onto an item of those models that lies alone, so that E takes that one, and presses E
+    /// until it is gone; an item of those models that was taken before leaves nothing to do.
     /// </summary>
     static void PickUp(ModSession game, params string[] models)
     {
-        string at = models.Select(game.Where).FirstOrDefault(w => w != null);
-        if (at == null) return;
-        game.Do("move " + at, "wait 100");
+        var items = game.Do("props").Split('\n').Select(l => l.Split(' '))
+            .Select(w => new { model = w[2], x = float.Parse(w[4], inv), y = float.Parse(w[5], inv), at = w[4] + " " + w[5] }).ToArray();
+        var item = items.Where(i => models.Any(i.model.StartsWith))
+            .OrderBy(i => items.Count(o => o != i && o.model.Length > 0 && !char.IsDigit(o.model.Last()) && System.Math.Abs(o.x - i.x) + System.Math.Abs(o.y - i.y) < 5.2))
+            .FirstOrDefault();
+        if (item == null) return;
+        game.Do("move " + item.at, "wait 100");
         Assert.Contains("text \"E\"", game.Do("screen"));
-        for (int i = 0; i < 20 && game.Do("props").Contains(" at " + at + " "); i++) game.Do("press E", "wait 300");
-        Assert.DoesNotContain(" at " + at + " ", game.Do("props"));
+        for (int i = 0; i < 20 && game.Do("props").Contains(" at " + item.at + " "); i++) game.Do("press E", "wait 300");
+        Assert.DoesNotContain(" at " + item.at + " ", game.Do("props"));
     }
+
+    static readonly System.Globalization.CultureInfo inv = System.Globalization.CultureInfo.InvariantCulture;
 
     [Fact]
     public void EPicksUpWeaponsAmmoMedicalItemsAndGrenades()

@@ -45,11 +45,18 @@ public sealed class ModSession : IDisposable
         while (!Run(() => FB_game.planeCreated)) Do("wait 1000");
     }
 
-    /// <summary>Starts a classic match, jumps once the lock has run out and lands at 0 0.</summary>
+    float centerX, centerY;
+
+    /// <summary>A point dx, dy away from the zone's centre, as "X Y".</summary>
+    public string At(float dx, float dy) => string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0} {1}", centerX + dx, centerY + dy);
+
+    /// <summary>Starts a classic match, jumps once the lock has run out and lands in the zone's centre.</summary>
     public void Land()
     {
         StartMatch();
-        Do("wait 18000", "press F", "move 0 0", "wait 20");
+        centerX = Run(() => FB_game.zoneCenter.X);
+        centerY = Run(() => FB_game.zoneCenter.Y);
+        Do("wait 18000", "press F", "move " + At(0, 0), "wait 20");
     }
 
     /// <summary>Where the first prop whose model name starts so lies, as "X Y", or null.</summary>

@@ -27,8 +27,9 @@ public class OpponentTests
         using (var game = new ModSession())
         {
             game.Land();
-            game.Do("wait 1000");
-            var words = Opponents(game)[0].Split(' ');
+            game.Do("wait 4000");
+            // An opponent whose weapon drops loot: every one but these.
+            var words = Opponents(game).Select(o => o.Split(' ')).First(w => !new[] { "CombatPistol", "CompactRifle", "Grenade" }.Contains(w[10]));
             string id = words[1];
             game.Do("move " + words[4] + " " + (float.Parse(words[5]) + 2).ToString(System.Globalization.CultureInfo.InvariantCulture));
             Assert.Contains("text \"HIT\"", game.Do("shoot " + id, "wait 40", "screen"));
