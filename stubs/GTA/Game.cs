@@ -36,30 +36,39 @@ namespace GTA
             script.wakeAt = Game.GameTime + System.Math.Max(ms, 1);
             script.yielded.Release();
             script.resume.Wait();
+            // A script that the host stops while it waits ends there.
+            if (script.stopping) Thread.CurrentThread.Abort();
         }
 
         /// <summary>The script's own thread: one pass of its key events and Tick for each frame the host gives it.</summary>
         internal void Run()
         {
             running = this;
-            while (true)
+            try
             {
-                resume.Wait();
-                if (stopping) break;
-                try
+                while (true)
                 {
-                    while (keys.Count > 0)
+                    resume.Wait();
+                    if (stopping) break;
+                    try
                     {
-                        var key = keys.Dequeue();
-                        KeyDown?.Invoke(this, key);
+                        while (keys.Count > 0)
+                        {
+                            var key = keys.Dequeue();
+                            KeyDown?.Invoke(this, key);
+                        }
+                        Tick?.Invoke(this, EventArgs.Empty);
                     }
-                    Tick?.Invoke(this, EventArgs.Empty);
+                    catch (Exception e) when (!(e is ThreadAbortException))
+                    {
+                        Console.Error.WriteLine("[" + GetType().Name + "] " + e);
+                    }
+                    yielded.Release();
                 }
-                catch (Exception e)
-                {
-                    Console.Error.WriteLine("[" + GetType().Name + "] " + e);
-                }
-                yielded.Release();
+            }
+            catch (ThreadAbortException)
+            {
+                Thread.ResetAbort();
             }
             Aborted?.Invoke(this, EventArgs.Empty);
             yielded.Release();

@@ -69,7 +69,7 @@ public sealed class ModSession : IDisposable
     public void Dispose()
     {
         inside.Do(new[] { "quit" });
-        AppDomain.Unload(domain);
+        // The domain is left loaded: unloading it makes Mono fail to load generic types in the next ones.
         Environment.CurrentDirectory = Path.GetTempPath();
         Directory.Delete(Folder, true);
     }
