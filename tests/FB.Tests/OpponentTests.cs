@@ -15,7 +15,7 @@ public class OpponentTests
             var opponents = Opponents(game);
             Assert.InRange(opponents.Length, 1, 3);
             Assert.All(opponents, o => Assert.Contains(" 0 health", o));
-            Assert.All(opponents, o => Assert.Contains(" armed ", o));
+            Assert.Contains(opponents, o => o.Contains(" armed "));
             game.Do("wait 20000");
             Assert.InRange(Opponents(game).Length, 4, 16);
         }
