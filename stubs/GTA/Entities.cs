@@ -116,7 +116,7 @@ namespace GTA
         internal Ped(Model model, Vector3 position) : base(model, position)
         {
             Weapons = new WeaponCollection(this);
-            Task = new Tasks(this);
+            Task = new Tasks();
         }
 
         public override Vector3 Position
@@ -200,13 +200,10 @@ namespace GTA
 
     public sealed class Tasks
     {
-        readonly Ped ped;
-        internal Tasks(Ped ped) { this.ped = ped; }
         internal bool Parachuting;
-        internal Vector3 Destination;
 
-        public void RunTo(Vector3 position) => Destination = position;
-        public void ParachuteTo(Vector3 position) { Parachuting = true; Destination = position; }
+        public void RunTo(Vector3 position) { }
+        public void ParachuteTo(Vector3 position) => Parachuting = true;
     }
 
     public sealed class Weapon

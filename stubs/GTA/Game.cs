@@ -191,11 +191,10 @@ namespace GTA
 
     public class UIRectangle : UIElement
     {
-        public UIRectangle(Point position, Size size, Color color) { Position = position; Size = size; Color = color; }
+        public UIRectangle(Point position, Size size, Color color) { Position = position; Size = size; }
 
         public Point Position { get; }
         public Size Size { get; }
-        internal Color Color { get; }
 
         public void Draw() { }
     }
