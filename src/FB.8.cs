@@ -90,7 +90,7 @@ public partial class FB : Script
                 if ((menuCategory == "inventory") && (selectedInventory == i.thisItemId) && (i.itemExists))
                 {
                     // KeyDown gives discrete presses: Return equips this row's skin and the delete
-                    // key resets the whole inventory count to 0 used and 8 empty slots.
+                    // key resets the whole inventory to 0 used and 8 empty slots.
                     i.dr.KeyDown += delegate (object l, KeyEventArgs r)
                     {
                         if (r.KeyCode == Keys.Return && menuCategory == "inventory" && clickInterval < Game.GameTime)
@@ -107,6 +107,9 @@ public partial class FB : Script
                             selectedInventory = 0;
                             deleteSelectedInventoryItem = true;
                             emptySlotsInInventory = 8;
+                            // The saved slots are emptied with the count, as the data file stores them.
+                            inventorySlot1 = inventorySlot2 = inventorySlot3 = inventorySlot4 = inventorySlot5 = inventorySlot6 = inventorySlot7 = inventorySlot8 = -1;
+                            inventorySlot1position = inventorySlot2position = inventorySlot3position = inventorySlot4position = inventorySlot5position = inventorySlot6position = inventorySlot7position = inventorySlot8position = 0;
                             i.itemExists = false;
                         }
                     };

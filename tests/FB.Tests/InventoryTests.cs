@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using Xunit;
 
@@ -46,15 +47,26 @@ public class InventoryTests
     }
 
     [Fact]
-    public void RResetsTheInventoryAndHidesTheRows()
+    public void RResetsTheInventoryHidesTheRowsAndEmptiesTheSavedSlots()
     {
+        string[] saved;
         using (var game = new ModSession())
         {
-            Assert.Contains("text \"SKIN\" at 900,95", BuyAndOpenInventory(game, 1));
-            string cleared = game.Do("press R", "wait 200", "screen");
+            Assert.Contains("text \"SKIN\" at 900,215", BuyAndOpenInventory(game, 3));
+            string cleared = game.Do("hold R", "press R", "wait 400", "release R", "wait 200", "screen");
             Assert.Contains("EMPTY SLOTS 8/8", cleared);
             Assert.Contains("SELECTED ITEM 0/0", cleared);
             Assert.DoesNotContain("text \"SKIN\"", cleared);
+            game.Do("press Back", "wait 200", "press Left", "press Left", "press Return", "wait 200", "press Return", "wait 5100");
+            saved = File.ReadAllLines(game.DataFile);
+        }
+        using (var game = new ModSession(folder => File.WriteAllLines(Path.Combine(folder, "scripts\\FiveBattlegroundsData.fb"), saved)))
+        {
+            game.OpenMenu();
+            string inventory = game.Do("press Right", "press Right", "press Right", "press Right", "press Return", "wait 200", "screen");
+            Assert.Contains("EMPTY SLOTS 7/8", inventory);
+            Assert.Contains("text \"SKIN\" at 900,95", inventory);
+            Assert.DoesNotContain("text \"SKIN\" at 900,155", inventory);
         }
     }
 
