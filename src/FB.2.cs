@@ -247,6 +247,7 @@ public partial class FB : Script
                         selectedStart = 1;
                         menuCam.IsActive = false;
                         menuCam.Destroy();
+                        menuCam = null;
                         Function.Call(Hash.RENDER_SCRIPT_CAMS, 0, 0, 3000, 1, 0);
                         Function.Call(Hash.DISPLAY_RADAR, true);
                         Game.Player.Character.FreezePosition = false;
@@ -280,14 +281,17 @@ public partial class FB : Script
                         if (menuProp1 != null)
                         {
                             menuProp1.Delete();
+                            menuProp1 = null;
                         }
                         if (menuProp2 != null)
                         {
                             menuProp2.Delete();
+                            menuProp2 = null;
                         }
                         if (menuProp3 != null)
                         {
                             menuProp3.Delete();
+                            menuProp3 = null;
                         }
                     }
                 }

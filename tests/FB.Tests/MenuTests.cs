@@ -77,7 +77,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void ExitAndAbortRestoreThePlayer()
+    public void ExitAndAbortRestoreThePlayerAndReopeningRebuildsTheScene()
     {
         using (var game = new ModSession())
         {
@@ -85,7 +85,12 @@ public class MenuTests
             string exited = game.Do("press Right", "press Right", "press Right", "press Right", "press Right", "wait 200", "press Return", "wait 100", "screen", "player");
             Assert.DoesNotContain("RANK", exited);
             Assert.Contains("at 100 100 0 health 200/200 control on", exited);
+            Assert.DoesNotContain("prop_pile_dirt", game.Do("props"));
             Assert.Contains("RANK 1", game.OpenMenu());
+            string props = game.Do("props");
+            Assert.Contains("prop_pile_dirt_07", props);
+            Assert.Contains("prop_pile_dirt_03", props);
+            Assert.True(game.Run(() => FB.menuCam.IsActive));
             game.Do("quit");
             Assert.Contains("at 100 100 0 health 200/200 control on", game.Do("player"));
         }
