@@ -60,7 +60,7 @@ public class InventoryTests
             game.Do("press Back", "wait 200", "press Left", "press Left", "press Return", "wait 200", "press Return", "wait 5100");
             saved = File.ReadAllLines(game.DataFile);
         }
-        using (var game = new ModSession(folder => File.WriteAllLines(Path.Combine(folder, "scripts\\FiveBattlegroundsData.fb"), saved)))
+        using (var game = ModSession.StartingFrom(saved))
         {
             game.OpenMenu();
             string inventory = game.Do("press Right", "press Right", "press Right", "press Right", "press Return", "wait 200", "screen");

@@ -26,7 +26,12 @@ public sealed class ModSession : IDisposable
         inside.Start();
     }
 
-    public string DataFile => Path.Combine(Folder, "scripts\\FiveBattlegroundsData.fb");
+    const string DataFileName = "scripts\\FiveBattlegroundsData.fb";
+
+    public string DataFile => Path.Combine(Folder, DataFileName);
+
+    /// <summary>A session whose folder holds that data file when the mod starts.</summary>
+    public static ModSession StartingFrom(string[] savedData) => new ModSession(folder => File.WriteAllLines(Path.Combine(folder, DataFileName), savedData));
 
     /// <summary>Runs host commands, one a line, and returns what they print.</summary>
     public string Do(params string[] commands) => inside.Do(commands);

@@ -46,7 +46,7 @@ public class SaveDataTests
     public void ASavedFileLoadsBackEveryValue()
     {
         var saved = SavedData();
-        using (var game = new ModSession(folder => { Directory.CreateDirectory(folder); File.WriteAllLines(Path.Combine(folder, "scripts\\FiveBattlegroundsData.fb"), saved); }))
+        using (var game = ModSession.StartingFrom(saved))
         {
             Assert.DoesNotContain("RANK", game.Do("wait 100", "press F6", "wait 16000", "screen"));
             string menu = game.Do("press F7", "wait 16000", "screen", "player");
@@ -93,7 +93,7 @@ public class SaveDataTests
     {
         var saved = SavedData();
         saved[4] = "lots of" + saved[4];
-        using (var game = new ModSession(folder => File.WriteAllLines(Path.Combine(folder, "scripts\\FiveBattlegroundsData.fb"), saved)))
+        using (var game = ModSession.StartingFrom(saved))
         {
             string screen = game.Do("wait 100", "screen");
             Assert.Contains("YOUR SAVED DATA IS NOT FULLY LOADED", screen);
