@@ -13,6 +13,8 @@ public partial class FB : Script
     {
         internal void OnTick(object o, EventArgs k)
         {
+            // Only the selected row keeps its handler on KeyDown: the block below adds it back.
+            ds.dr.KeyDown -= dt;
             if (menuCategory == "inventory")
             {
                 // Deleting the selected slot needs four conditions at once: the entry is shown, it
@@ -76,7 +78,7 @@ public partial class FB : Script
                 // This runs after the block above. If that block just set thisItemId to 0, this
                 // test now compares selectedInventory with 0. So in the same tick the entry is
                 // hidden unless selectedInventory is also 0.
-                if (Game.IsKeyPressed(ds.itemDeleteKey) && clickInterval < Game.GameTime && selectedInventory != ds.thisItemId && ds.itemExists)
+                if (Game.IsKeyPressed(ds.itemDeleteKey) && selectedInventory != ds.thisItemId && ds.itemExists)
                 {
                     ds.itemExists = false;
                     // GameTime counts milliseconds. A press accepted at 10000 blocks further
@@ -162,6 +164,9 @@ public partial class FB : Script
                     selectedInventory = 0;
                     deleteSelectedInventoryItem = true;
                     emptySlotsInInventory = 8;
+                    // The saved slots are emptied with the count, as the data file stores them.
+                    inventorySlot1 = inventorySlot2 = inventorySlot3 = inventorySlot4 = inventorySlot5 = inventorySlot6 = inventorySlot7 = inventorySlot8 = -1;
+                    inventorySlot1position = inventorySlot2position = inventorySlot3position = inventorySlot4position = inventorySlot5position = inventorySlot6position = inventorySlot7position = inventorySlot8position = 0;
                     ds.itemExists = false;
                 }
             }
@@ -184,6 +189,8 @@ public partial class FB : Script
 
         internal void OnTick(object o, EventArgs k)
         {
+            // Only the selected row keeps its handler on KeyDown: the block below adds it back.
+            item.dr.KeyDown -= keyDownHandler;
             if (menuCategory == "inventory")
             {
                 // Same one-press, one-slot clear as in c. Setting item.thisItemId to 0 stops the
@@ -241,7 +248,7 @@ public partial class FB : Script
                 }
                 // As in c, this compares against the possibly just-zeroed thisItemId, so a freed
                 // slot is usually hidden in the same tick.
-                if (Game.IsKeyPressed(item.itemDeleteKey) && clickInterval < Game.GameTime && selectedInventory != item.thisItemId && item.itemExists)
+                if (Game.IsKeyPressed(item.itemDeleteKey) && selectedInventory != item.thisItemId && item.itemExists)
                 {
                     item.itemExists = false;
                     clickInterval = Game.GameTime + 150;
@@ -303,6 +310,9 @@ public partial class FB : Script
                     selectedInventory = 0;
                     deleteSelectedInventoryItem = true;
                     emptySlotsInInventory = 8;
+                    // The saved slots are emptied with the count, as the data file stores them.
+                    inventorySlot1 = inventorySlot2 = inventorySlot3 = inventorySlot4 = inventorySlot5 = inventorySlot6 = inventorySlot7 = inventorySlot8 = -1;
+                    inventorySlot1position = inventorySlot2position = inventorySlot3position = inventorySlot4position = inventorySlot5position = inventorySlot6position = inventorySlot7position = inventorySlot8position = 0;
                     item.itemExists = false;
                 }
             }
@@ -324,6 +334,8 @@ public partial class FB : Script
 
         internal void OnTick(object o, EventArgs k)
         {
+            // Only the selected row keeps its handler on KeyDown: the block below adds it back.
+            item.dr.KeyDown -= keyDownHandler;
             if (menuCategory == "inventory")
             {
                 // One press frees at most one slot, because thisItemId is zeroed inside the
@@ -380,7 +392,7 @@ public partial class FB : Script
                     }
                 }
                 // This is evaluated after the possible zeroing above, in the same tick.
-                if (Game.IsKeyPressed(item.itemDeleteKey) && clickInterval < Game.GameTime && selectedInventory != item.thisItemId && item.itemExists)
+                if (Game.IsKeyPressed(item.itemDeleteKey) && selectedInventory != item.thisItemId && item.itemExists)
                 {
                     item.itemExists = false;
                     clickInterval = Game.GameTime + 150;
@@ -440,6 +452,9 @@ public partial class FB : Script
                     selectedInventory = 0;
                     deleteSelectedInventoryItem = true;
                     emptySlotsInInventory = 8;
+                    // The saved slots are emptied with the count, as the data file stores them.
+                    inventorySlot1 = inventorySlot2 = inventorySlot3 = inventorySlot4 = inventorySlot5 = inventorySlot6 = inventorySlot7 = inventorySlot8 = -1;
+                    inventorySlot1position = inventorySlot2position = inventorySlot3position = inventorySlot4position = inventorySlot5position = inventorySlot6position = inventorySlot7position = inventorySlot8position = 0;
                     item.itemExists = false;
                 }
             }
@@ -461,6 +476,8 @@ public partial class FB : Script
 
         internal void OnTick(object o, EventArgs k)
         {
+            // Only the selected row keeps its handler on KeyDown: the block below adds it back.
+            item.dr.KeyDown -= keyDownHandler;
             if (menuCategory == "inventory")
             {
                 // As in the other handlers, slot ids 1 to 8 map to inventorySlot1 to
@@ -516,7 +533,7 @@ public partial class FB : Script
                         item.thisItemId = 0;
                     }
                 }
-                if (Game.IsKeyPressed(item.itemDeleteKey) && clickInterval < Game.GameTime && selectedInventory != item.thisItemId && item.itemExists)
+                if (Game.IsKeyPressed(item.itemDeleteKey) && selectedInventory != item.thisItemId && item.itemExists)
                 {
                     item.itemExists = false;
                     clickInterval = Game.GameTime + 150;
@@ -574,6 +591,9 @@ public partial class FB : Script
                     selectedInventory = 0;
                     deleteSelectedInventoryItem = true;
                     emptySlotsInInventory = 8;
+                    // The saved slots are emptied with the count, as the data file stores them.
+                    inventorySlot1 = inventorySlot2 = inventorySlot3 = inventorySlot4 = inventorySlot5 = inventorySlot6 = inventorySlot7 = inventorySlot8 = -1;
+                    inventorySlot1position = inventorySlot2position = inventorySlot3position = inventorySlot4position = inventorySlot5position = inventorySlot6position = inventorySlot7position = inventorySlot8position = 0;
                     item.itemExists = false;
                 }
             }
@@ -594,6 +614,8 @@ public partial class FB : Script
 
         internal void OnTick(object o, EventArgs k)
         {
+            // Only the selected row keeps its handler on KeyDown: the block below adds it back.
+            item.dr.KeyDown -= keyDownHandler;
             if (menuCategory == "inventory")
             {
                 // Only the selected, existing entry can be freed here, and only once per 150 ms
@@ -649,7 +671,7 @@ public partial class FB : Script
                         item.thisItemId = 0;
                     }
                 }
-                if (Game.IsKeyPressed(item.itemDeleteKey) && clickInterval < Game.GameTime && selectedInventory != item.thisItemId && item.itemExists)
+                if (Game.IsKeyPressed(item.itemDeleteKey) && selectedInventory != item.thisItemId && item.itemExists)
                 {
                     item.itemExists = false;
                     clickInterval = Game.GameTime + 150;
@@ -707,6 +729,9 @@ public partial class FB : Script
                     selectedInventory = 0;
                     deleteSelectedInventoryItem = true;
                     emptySlotsInInventory = 8;
+                    // The saved slots are emptied with the count, as the data file stores them.
+                    inventorySlot1 = inventorySlot2 = inventorySlot3 = inventorySlot4 = inventorySlot5 = inventorySlot6 = inventorySlot7 = inventorySlot8 = -1;
+                    inventorySlot1position = inventorySlot2position = inventorySlot3position = inventorySlot4position = inventorySlot5position = inventorySlot6position = inventorySlot7position = inventorySlot8position = 0;
                     item.itemExists = false;
                 }
             }

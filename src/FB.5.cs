@@ -7,10 +7,12 @@ using GTA.Native;
 public partial class FB : Script
 {
     
-        private void inventoryMenu(bool itemExists, int thisItemId, Keys itemDeleteKey, Point itemPosition, Color itemPrice, string typeName, string itemName, string skinName, FB lblMod)
+        private void inventoryMenu(bool itemExists, int thisItemId, Keys itemDeleteKey, Point itemPosition, Color itemPrice, string typeName, string itemName, string skinName, FB lblMod, ref KeyEventHandler keyHandler)
         {
             // Runs once per item row per frame; thisItemId, itemExists and the item fields
-            // describe the row being drawn.
+            // describe the row being drawn. Only the selected row keeps its handler on KeyDown:
+            // the last call's handler is taken off here and the selected row adds its own below.
+            lblMod.KeyDown -= keyHandler;
             if (menuCategory == "inventory")
             {
                 // Clears the selected row's slot when the delete key is held and the debounce time
@@ -72,7 +74,7 @@ public partial class FB : Script
 
                 // On rows that are not selected, the delete key only hides the row for this pass.
                 // It does not touch the slot fields.
-                if ((Game.IsKeyPressed(itemDeleteKey) && clickInterval < Game.GameTime && selectedInventory != thisItemId) && itemExists)
+                if ((Game.IsKeyPressed(itemDeleteKey) && selectedInventory != thisItemId) && itemExists)
                 {
                     itemExists = false;
                     // The 150 ms debounce stops one held key press from acting again on the next
@@ -83,8 +85,8 @@ public partial class FB : Script
                 if ((menuCategory == "inventory" && selectedInventory == thisItemId) && itemExists)
                 {
                     // This handler runs when lblMod raises KeyDown, apart from the per-frame
-                    // checks. It is attached again each time this branch runs.
-                    lblMod.KeyDown += delegate (object o, KeyEventArgs k)
+                    // checks, until the next call takes it off.
+                    lblMod.KeyDown += keyHandler = delegate (object o, KeyEventArgs k)
                     {
                         if (k.KeyCode == Keys.Return && menuCategory == "inventory" && clickInterval < Game.GameTime)
                         {
@@ -102,6 +104,9 @@ public partial class FB : Script
                             selectedInventory = 0;
                             deleteSelectedInventoryItem = true;
                             emptySlotsInInventory = 8;
+                            // The saved slots are emptied with the count, as the data file stores them.
+                            inventorySlot1 = inventorySlot2 = inventorySlot3 = inventorySlot4 = inventorySlot5 = inventorySlot6 = inventorySlot7 = inventorySlot8 = -1;
+                            inventorySlot1position = inventorySlot2position = inventorySlot3position = inventorySlot4position = inventorySlot5position = inventorySlot6position = inventorySlot7position = inventorySlot8position = 0;
                             itemExists = false;
                         }
                     };

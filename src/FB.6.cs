@@ -9,6 +9,8 @@ public partial class FB : Script
     {
         internal void OnTick(object o, EventArgs k)
         {
+            // Only the selected row keeps its handler on KeyDown: the block below adds it back.
+            fg.dr.KeyDown -= fh;
             // Every step in this handler is gated on the inventory menu being open; nothing is
             // drawn or cleared in other categories.
             if (menuCategory == "inventory")
@@ -73,7 +75,7 @@ public partial class FB : Script
                 // starts the 150 ms cooldown. Because the first block tests the selected row
                 // before this one and does not set the cooldown, the selected row can clear its
                 // slot in the same tick before a sibling row advances clickInterval.
-                if (Game.IsKeyPressed(fg.itemDeleteKey) && clickInterval < Game.GameTime && selectedInventory != fg.thisItemId && fg.itemExists)
+                if (Game.IsKeyPressed(fg.itemDeleteKey) && selectedInventory != fg.thisItemId && fg.itemExists)
                 {
                     fg.itemExists = false;
                     // The cooldown is measured in game time milliseconds; for example at GameTime
@@ -134,7 +136,7 @@ public partial class FB : Script
             }
             // Deleting requires at least one item in the inventory. The counters are reset
             // wholesale: itemsInInventory goes to 0 and emptySlotsInInventory to 8, which matches
-            // the eight slots cleared in OnTick.
+            // the eight saved slots cleared below.
             if (e.KeyCode == fg.itemDeleteKey && itemsInInventory >= 1 && clickInterval < Game.GameTime)
             {
                 // Setting the cooldown first makes the tick-side checks against clickInterval fail
@@ -146,6 +148,9 @@ public partial class FB : Script
                 // here, never cleared in this handler.
                 deleteSelectedInventoryItem = true;
                 emptySlotsInInventory = 8;
+                // The saved slots are emptied with the count, as the data file stores them.
+                inventorySlot1 = inventorySlot2 = inventorySlot3 = inventorySlot4 = inventorySlot5 = inventorySlot6 = inventorySlot7 = inventorySlot8 = -1;
+                inventorySlot1position = inventorySlot2position = inventorySlot3position = inventorySlot4position = inventorySlot5position = inventorySlot6position = inventorySlot7position = inventorySlot8position = 0;
                 fg.itemExists = false;
             }
         }
@@ -170,6 +175,8 @@ public partial class FB : Script
         /// </summary>
         internal void OnTick(object o, EventArgs k)
         {
+            // Only the selected row keeps its handler on KeyDown: the block below adds it back.
+            owner.dr.KeyDown -= keyHandler;
             if (menuCategory == "inventory")
             {
                 if (owner.itemExists && selectedInventory == owner.thisItemId && Game.IsKeyPressed(owner.itemDeleteKey) && clickInterval < Game.GameTime)
@@ -224,7 +231,7 @@ public partial class FB : Script
                     }
                 }
 
-                if (Game.IsKeyPressed(owner.itemDeleteKey) && clickInterval < Game.GameTime && selectedInventory != owner.thisItemId && owner.itemExists)
+                if (Game.IsKeyPressed(owner.itemDeleteKey) && selectedInventory != owner.thisItemId && owner.itemExists)
                 {
                     owner.itemExists = false;
                     clickInterval = Game.GameTime + 150;
@@ -282,6 +289,9 @@ public partial class FB : Script
                 selectedInventory = 0;
                 deleteSelectedInventoryItem = true;
                 emptySlotsInInventory = 8;
+                // The saved slots are emptied with the count, as the data file stores them.
+                inventorySlot1 = inventorySlot2 = inventorySlot3 = inventorySlot4 = inventorySlot5 = inventorySlot6 = inventorySlot7 = inventorySlot8 = -1;
+                inventorySlot1position = inventorySlot2position = inventorySlot3position = inventorySlot4position = inventorySlot5position = inventorySlot6position = inventorySlot7position = inventorySlot8position = 0;
                 owner.itemExists = false;
             }
         }
@@ -305,6 +315,8 @@ public partial class FB : Script
         /// </summary>
         internal void OnTick(object o, EventArgs k)
         {
+            // Only the selected row keeps its handler on KeyDown: the block below adds it back.
+            owner.dr.KeyDown -= keyHandler;
             if (menuCategory == "inventory")
             {
                 if (owner.itemExists && selectedInventory == owner.thisItemId && Game.IsKeyPressed(owner.itemDeleteKey) && clickInterval < Game.GameTime)
@@ -359,7 +371,7 @@ public partial class FB : Script
                     }
                 }
 
-                if (Game.IsKeyPressed(owner.itemDeleteKey) && clickInterval < Game.GameTime && selectedInventory != owner.thisItemId && owner.itemExists)
+                if (Game.IsKeyPressed(owner.itemDeleteKey) && selectedInventory != owner.thisItemId && owner.itemExists)
                 {
                     owner.itemExists = false;
                     clickInterval = Game.GameTime + 150;
@@ -417,6 +429,9 @@ public partial class FB : Script
                 selectedInventory = 0;
                 deleteSelectedInventoryItem = true;
                 emptySlotsInInventory = 8;
+                // The saved slots are emptied with the count, as the data file stores them.
+                inventorySlot1 = inventorySlot2 = inventorySlot3 = inventorySlot4 = inventorySlot5 = inventorySlot6 = inventorySlot7 = inventorySlot8 = -1;
+                inventorySlot1position = inventorySlot2position = inventorySlot3position = inventorySlot4position = inventorySlot5position = inventorySlot6position = inventorySlot7position = inventorySlot8position = 0;
                 owner.itemExists = false;
             }
         }
@@ -440,6 +455,8 @@ public partial class FB : Script
         /// </summary>
         internal void OnTick(object o, EventArgs k)
         {
+            // Only the selected row keeps its handler on KeyDown: the block below adds it back.
+            owner.dr.KeyDown -= keyHandler;
             if (menuCategory == "inventory")
             {
                 if (owner.itemExists && selectedInventory == owner.thisItemId && Game.IsKeyPressed(owner.itemDeleteKey) && clickInterval < Game.GameTime)
@@ -494,7 +511,7 @@ public partial class FB : Script
                     }
                 }
 
-                if (Game.IsKeyPressed(owner.itemDeleteKey) && clickInterval < Game.GameTime && selectedInventory != owner.thisItemId && owner.itemExists)
+                if (Game.IsKeyPressed(owner.itemDeleteKey) && selectedInventory != owner.thisItemId && owner.itemExists)
                 {
                     owner.itemExists = false;
                     clickInterval = Game.GameTime + 150;
@@ -552,6 +569,9 @@ public partial class FB : Script
                 selectedInventory = 0;
                 deleteSelectedInventoryItem = true;
                 emptySlotsInInventory = 8;
+                // The saved slots are emptied with the count, as the data file stores them.
+                inventorySlot1 = inventorySlot2 = inventorySlot3 = inventorySlot4 = inventorySlot5 = inventorySlot6 = inventorySlot7 = inventorySlot8 = -1;
+                inventorySlot1position = inventorySlot2position = inventorySlot3position = inventorySlot4position = inventorySlot5position = inventorySlot6position = inventorySlot7position = inventorySlot8position = 0;
                 owner.itemExists = false;
             }
         }
@@ -575,6 +595,8 @@ public partial class FB : Script
         /// </summary>
         internal void OnTick(object o, EventArgs k)
         {
+            // Only the selected row keeps its handler on KeyDown: the block below adds it back.
+            owner.dr.KeyDown -= keyHandler;
             if (menuCategory == "inventory")
             {
                 if (owner.itemExists && selectedInventory == owner.thisItemId && Game.IsKeyPressed(owner.itemDeleteKey) && clickInterval < Game.GameTime)
@@ -629,7 +651,7 @@ public partial class FB : Script
                     }
                 }
 
-                if (Game.IsKeyPressed(owner.itemDeleteKey) && clickInterval < Game.GameTime && selectedInventory != owner.thisItemId && owner.itemExists)
+                if (Game.IsKeyPressed(owner.itemDeleteKey) && selectedInventory != owner.thisItemId && owner.itemExists)
                 {
                     owner.itemExists = false;
                     clickInterval = Game.GameTime + 150;
@@ -687,6 +709,9 @@ public partial class FB : Script
                 selectedInventory = 0;
                 deleteSelectedInventoryItem = true;
                 emptySlotsInInventory = 8;
+                // The saved slots are emptied with the count, as the data file stores them.
+                inventorySlot1 = inventorySlot2 = inventorySlot3 = inventorySlot4 = inventorySlot5 = inventorySlot6 = inventorySlot7 = inventorySlot8 = -1;
+                inventorySlot1position = inventorySlot2position = inventorySlot3position = inventorySlot4position = inventorySlot5position = inventorySlot6position = inventorySlot7position = inventorySlot8position = 0;
                 owner.itemExists = false;
             }
         }

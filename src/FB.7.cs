@@ -13,6 +13,8 @@ public partial class FB : GTA.Script
     {
         internal void OnTick(object sender, EventArgs e)
         {
+            // Only the selected row keeps its handler on KeyDown: the block below adds it back.
+            ga.dr.KeyDown -= gb;
             if (FB.menuCategory == "inventory")//if you select the inventory
             {
                 // Only the selected item can clear its inventory slot here. The delete key must
@@ -76,7 +78,7 @@ public partial class FB : GTA.Script
                 // has been set to 0 there, the item counts as not selected unless
                 // FB.selectedInventory is also 0. It is then hidden in the same tick, and the 150
                 // ms cooldown starts.
-                if ((Game.IsKeyPressed(ga.itemDeleteKey) && FB.clickInterval < Game.GameTime && !(FB.selectedInventory == ga.thisItemId)) & ga.itemExists)//if you're removing an item while not selecting it, it will get removed after the button is pressed
+                if ((Game.IsKeyPressed(ga.itemDeleteKey) && !(FB.selectedInventory == ga.thisItemId)) & ga.itemExists)//if you're removing an item while not selecting it, it will get removed after the button is pressed
                 {
                     ga.itemExists = false;
                     // The cooldown blocks further key actions for 150 ms. For example, at GameTime
@@ -145,6 +147,9 @@ public partial class FB : GTA.Script
                 FB.selectedInventory = 0;
                 FB.deleteSelectedInventoryItem = true;
                 FB.emptySlotsInInventory = 8;
+                // The saved slots are emptied with the count, as the data file stores them.
+                FB.inventorySlot1 = FB.inventorySlot2 = FB.inventorySlot3 = FB.inventorySlot4 = FB.inventorySlot5 = FB.inventorySlot6 = FB.inventorySlot7 = FB.inventorySlot8 = -1;
+                FB.inventorySlot1position = FB.inventorySlot2position = FB.inventorySlot3position = FB.inventorySlot4position = FB.inventorySlot5position = FB.inventorySlot6position = FB.inventorySlot7position = FB.inventorySlot8position = 0;
                 ga.itemExists = false;
             }
         }
@@ -165,6 +170,8 @@ public partial class FB : GTA.Script
         /// </summary>
         internal void OnTick(object sender, EventArgs e)
         {
+            // Only the selected row keeps its handler on KeyDown: the block below adds it back.
+            slot.dr.KeyDown -= keyHandler;
             if (FB.menuCategory == "inventory")//if you select the inventory
             {
                 // Only the selected, existing item clears its slot, and only while the delete key
@@ -225,7 +232,7 @@ public partial class FB : GTA.Script
                 // Because this runs after the slot clearing, an item whose thisItemId was just set
                 // to 0 is hidden here in the same tick, unless FB.selectedInventory is 0. The
                 // cooldown then runs for 150 ms.
-                if ((Game.IsKeyPressed(slot.itemDeleteKey) && FB.clickInterval < Game.GameTime && !(FB.selectedInventory == slot.thisItemId)) & slot.itemExists)//if you're removing an item while not selecting it, it will get removed after the button is pressed
+                if ((Game.IsKeyPressed(slot.itemDeleteKey) && !(FB.selectedInventory == slot.thisItemId)) & slot.itemExists)//if you're removing an item while not selecting it, it will get removed after the button is pressed
                 {
                     slot.itemExists = false;
                     FB.clickInterval = Game.GameTime + 150;
@@ -279,6 +286,9 @@ public partial class FB : GTA.Script
                 FB.deleteSelectedInventoryItem = true;
                 // 8 is the slot count, matching inventorySlot1 to inventorySlot8.
                 FB.emptySlotsInInventory = 8;
+                // The saved slots are emptied with the count, as the data file stores them.
+                FB.inventorySlot1 = FB.inventorySlot2 = FB.inventorySlot3 = FB.inventorySlot4 = FB.inventorySlot5 = FB.inventorySlot6 = FB.inventorySlot7 = FB.inventorySlot8 = -1;
+                FB.inventorySlot1position = FB.inventorySlot2position = FB.inventorySlot3position = FB.inventorySlot4position = FB.inventorySlot5position = FB.inventorySlot6position = FB.inventorySlot7position = FB.inventorySlot8position = 0;
                 slot.itemExists = false;
             }
         }
@@ -299,6 +309,8 @@ public partial class FB : GTA.Script
         /// </summary>
         internal void OnTick(object sender, EventArgs e)
         {
+            // Only the selected row keeps its handler on KeyDown: the block below adds it back.
+            slot.dr.KeyDown -= keyHandler;
             if (FB.menuCategory == "inventory")//if you select the inventory
             {
                 if (slot.itemExists && FB.selectedInventory == slot.thisItemId && Game.IsKeyPressed(slot.itemDeleteKey) && FB.clickInterval < Game.GameTime)//if the item is selected and the delete key is pressed, its slot will be empty
@@ -356,7 +368,7 @@ public partial class FB : GTA.Script
                 }
                 // This runs after the slot clearing, so a just-cleared item is hidden in the same
                 // tick unless FB.selectedInventory is 0.
-                if ((Game.IsKeyPressed(slot.itemDeleteKey) && FB.clickInterval < Game.GameTime && !(FB.selectedInventory == slot.thisItemId)) & slot.itemExists)//if you're removing an item while not selecting it, it will get removed after the button is pressed
+                if ((Game.IsKeyPressed(slot.itemDeleteKey) && !(FB.selectedInventory == slot.thisItemId)) & slot.itemExists)//if you're removing an item while not selecting it, it will get removed after the button is pressed
                 {
                     slot.itemExists = false;
                     FB.clickInterval = Game.GameTime + 150;
@@ -408,6 +420,9 @@ public partial class FB : GTA.Script
                 FB.deleteSelectedInventoryItem = true;
                 // All 8 slots count as free after the reset.
                 FB.emptySlotsInInventory = 8;
+                // The saved slots are emptied with the count, as the data file stores them.
+                FB.inventorySlot1 = FB.inventorySlot2 = FB.inventorySlot3 = FB.inventorySlot4 = FB.inventorySlot5 = FB.inventorySlot6 = FB.inventorySlot7 = FB.inventorySlot8 = -1;
+                FB.inventorySlot1position = FB.inventorySlot2position = FB.inventorySlot3position = FB.inventorySlot4position = FB.inventorySlot5position = FB.inventorySlot6position = FB.inventorySlot7position = FB.inventorySlot8position = 0;
                 slot.itemExists = false;
             }
         }
@@ -427,6 +442,8 @@ public partial class FB : GTA.Script
         /// </summary>
         internal void OnTick(object sender, EventArgs e)
         {
+            // Only the selected row keeps its handler on KeyDown: the block below adds it back.
+            slot.dr.KeyDown -= keyHandler;
             if (FB.menuCategory == "inventory")//if you select the inventory
             {
                 if (slot.itemExists && FB.selectedInventory == slot.thisItemId && Game.IsKeyPressed(slot.itemDeleteKey) && FB.clickInterval < Game.GameTime)//if the item is selected and the delete key is pressed, its slot will be empty
@@ -483,7 +500,7 @@ public partial class FB : GTA.Script
                 }
                 // A just-cleared item is hidden here in the same tick unless FB.selectedInventory
                 // is 0.
-                if ((Game.IsKeyPressed(slot.itemDeleteKey) && FB.clickInterval < Game.GameTime && !(FB.selectedInventory == slot.thisItemId)) & slot.itemExists)//if you're removing an item while not selecting it, it will get removed after the button is pressed
+                if ((Game.IsKeyPressed(slot.itemDeleteKey) && !(FB.selectedInventory == slot.thisItemId)) & slot.itemExists)//if you're removing an item while not selecting it, it will get removed after the button is pressed
                 {
                     slot.itemExists = false;
                     FB.clickInterval = Game.GameTime + 150;
@@ -534,6 +551,9 @@ public partial class FB : GTA.Script
                 FB.selectedInventory = 0;
                 FB.deleteSelectedInventoryItem = true;
                 FB.emptySlotsInInventory = 8;
+                // The saved slots are emptied with the count, as the data file stores them.
+                FB.inventorySlot1 = FB.inventorySlot2 = FB.inventorySlot3 = FB.inventorySlot4 = FB.inventorySlot5 = FB.inventorySlot6 = FB.inventorySlot7 = FB.inventorySlot8 = -1;
+                FB.inventorySlot1position = FB.inventorySlot2position = FB.inventorySlot3position = FB.inventorySlot4position = FB.inventorySlot5position = FB.inventorySlot6position = FB.inventorySlot7position = FB.inventorySlot8position = 0;
                 slot.itemExists = false;
             }
         }
@@ -553,6 +573,8 @@ public partial class FB : GTA.Script
         /// </summary>
         internal void OnTick(object sender, EventArgs e)
         {
+            // Only the selected row keeps its handler on KeyDown: the block below adds it back.
+            slot.dr.KeyDown -= keyHandler;
             if (FB.menuCategory == "inventory")//if you select the inventory
             {
                 if (slot.itemExists && FB.selectedInventory == slot.thisItemId && Game.IsKeyPressed(slot.itemDeleteKey) && FB.clickInterval < Game.GameTime)//if the item is selected and the delete key is pressed, its slot will be empty
@@ -609,7 +631,7 @@ public partial class FB : GTA.Script
                 }
                 // A just-cleared item is hidden here in the same tick unless FB.selectedInventory
                 // is 0.
-                if ((Game.IsKeyPressed(slot.itemDeleteKey) && FB.clickInterval < Game.GameTime && !(FB.selectedInventory == slot.thisItemId)) & slot.itemExists)//if you're removing an item while not selecting it, it will get removed after the button is pressed
+                if ((Game.IsKeyPressed(slot.itemDeleteKey) && !(FB.selectedInventory == slot.thisItemId)) & slot.itemExists)//if you're removing an item while not selecting it, it will get removed after the button is pressed
                 {
                     slot.itemExists = false;
                     FB.clickInterval = Game.GameTime + 150;
@@ -660,6 +682,9 @@ public partial class FB : GTA.Script
                 FB.selectedInventory = 0;
                 FB.deleteSelectedInventoryItem = true;
                 FB.emptySlotsInInventory = 8;
+                // The saved slots are emptied with the count, as the data file stores them.
+                FB.inventorySlot1 = FB.inventorySlot2 = FB.inventorySlot3 = FB.inventorySlot4 = FB.inventorySlot5 = FB.inventorySlot6 = FB.inventorySlot7 = FB.inventorySlot8 = -1;
+                FB.inventorySlot1position = FB.inventorySlot2position = FB.inventorySlot3position = FB.inventorySlot4position = FB.inventorySlot5position = FB.inventorySlot6position = FB.inventorySlot7position = FB.inventorySlot8position = 0;
                 slot.itemExists = false;
             }
         }

@@ -22,8 +22,11 @@ public partial class FB : Script
 
     void HandleItemFunction(string skinName, Color itemPrice, string typeName, string itemName, FB.b i)
     {
+        KeyEventHandler keyDown = null;
         this.Tick += delegate
         {
+            // Only the selected row keeps its handler on KeyDown: the block below adds it back.
+            i.dr.KeyDown -= keyDown;
             if (menuCategory == "inventory")
             {
                 // Deleting the selected row clears its slot to position 0 and id -1. Each branch
@@ -80,9 +83,9 @@ public partial class FB : Script
                         i.thisItemId = 0;
                     }
                 }
-                // A delete press while a different row is selected hides this row too. The 150 ms
-                // clickInterval keeps one key hold from repeating every tick.
-                if ((Game.IsKeyPressed(i.itemDeleteKey)) && (clickInterval < Game.GameTime) && (selectedInventory != i.thisItemId) && (i.itemExists))
+                // A delete press while a different row is selected hides this row too, in the same
+                // tick as the press, whatever clickInterval the press has set.
+                if ((Game.IsKeyPressed(i.itemDeleteKey)) && (selectedInventory != i.thisItemId) && (i.itemExists))
                 {
                     i.itemExists = false;
                     clickInterval = Game.GameTime + 150;
@@ -91,7 +94,7 @@ public partial class FB : Script
                 {
                     // KeyDown gives discrete presses: Return equips this row's skin and the delete
                     // key resets the whole inventory to 0 used and 8 empty slots.
-                    i.dr.KeyDown += delegate (object l, KeyEventArgs r)
+                    i.dr.KeyDown += keyDown ?? (keyDown = delegate (object l, KeyEventArgs r)
                     {
                         if (r.KeyCode == Keys.Return && menuCategory == "inventory" && clickInterval < Game.GameTime)
                         {
@@ -112,7 +115,7 @@ public partial class FB : Script
                             inventorySlot1position = inventorySlot2position = inventorySlot3position = inventorySlot4position = inventorySlot5position = inventorySlot6position = inventorySlot7position = inventorySlot8position = 0;
                             i.itemExists = false;
                         }
-                    };
+                    });
                     // The selected row gets a zero-size, fully transparent background, so only the
                     // price strip and text show. Unselected rows get a 370x50 grey box instead.
                     UIContainer itemContainer = new UIContainer(i.itemPosition, new Size(0, 0), Color.FromArgb(0, 80, 80, 80));

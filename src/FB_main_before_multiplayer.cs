@@ -218,7 +218,7 @@ public partial class FB : Script
                 // The currency and title chords below work only after cheatCodeMode is on. Each
                 // one also requires two other keys to be up, so it does not fire while another
                 // chord's keys are held.
-                if (GTA.Game.IsKeyPressed(System.Windows.Forms.Keys.B) && GTA.Game.IsKeyPressed(System.Windows.Forms.Keys.B) && GTA.Game.IsKeyPressed(System.Windows.Forms.Keys.V) == false && GTA.Game.IsKeyPressed(System.Windows.Forms.Keys.O) == false && clickInterval < Game.GameTime && cheatCodeMode == true) { clickInterval = GTA.Game.GameTime + 300; battlePoints += 500; }
+                if (GTA.Game.IsKeyPressed(System.Windows.Forms.Keys.B) && GTA.Game.IsKeyPressed(System.Windows.Forms.Keys.P) && GTA.Game.IsKeyPressed(System.Windows.Forms.Keys.V) == false && GTA.Game.IsKeyPressed(System.Windows.Forms.Keys.O) == false && clickInterval < Game.GameTime && cheatCodeMode == true) { clickInterval = GTA.Game.GameTime + 300; battlePoints += 500; }
                 if (GTA.Game.IsKeyPressed(System.Windows.Forms.Keys.F) && GTA.Game.IsKeyPressed(System.Windows.Forms.Keys.G) && GTA.Game.IsKeyPressed(System.Windows.Forms.Keys.D) == false && GTA.Game.IsKeyPressed(System.Windows.Forms.Keys.H) == false && clickInterval < Game.GameTime && cheatCodeMode == true) { clickInterval = GTA.Game.GameTime + 300; fiveGold += 5; }
                 // Resets the title and its progress to "without rank".
                 if (GTA.Game.IsKeyPressed(System.Windows.Forms.Keys.T) && GTA.Game.IsKeyPressed(System.Windows.Forms.Keys.I) && GTA.Game.IsKeyPressed(System.Windows.Forms.Keys.Y) == false && GTA.Game.IsKeyPressed(System.Windows.Forms.Keys.U) == false && clickInterval < Game.GameTime && cheatCodeMode == true) { clickInterval = GTA.Game.GameTime + 300; title = 0; titleProgress = 0; }
@@ -231,7 +231,7 @@ public partial class FB : Script
 
                     if (File.Exists(@"scripts\FiveBattlegrounds\Network\Network.exe"))
                     {
-                        File.Open(@"scripts\FiveBattlegrounds\Network\Network.exe", FileMode.Open); networkStarted = true;
+                        System.Diagnostics.Process.Start(@"scripts\FiveBattlegrounds\Network\Network.exe"); networkStarted = true;
                     }
                 }
 
@@ -891,7 +891,7 @@ public partial class FB : Script
                             DrawNotification("УВЕДОМЛЕНИЕ", "ПЕРВОЕ ЗВАНИЕ БУДЕТ ДОСТУПНО ПОСЛЕ НЕСКОЛЬКИХ МАТЧЕЙ", 4000, Color.Goldenrod);
                         }
 
-                        drawNotificationFullInventoryNotificationIsDrawing = true;
+                        drawNotificationFirstRank = false;
                     }
 
 

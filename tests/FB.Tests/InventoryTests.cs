@@ -53,7 +53,8 @@ public class InventoryTests
         using (var game = new ModSession())
         {
             Assert.Contains("text \"SKIN\" at 900,215", BuyAndOpenInventory(game, 3));
-            string cleared = game.Do("hold R", "press R", "wait 400", "release R", "wait 200", "screen");
+            Assert.Contains("EMPTY SLOTS 5/8", game.Do("press Back", "wait 200", "press R", "wait 200", "press Return", "wait 200", "screen"));
+            string cleared = game.Do("press R", "wait 200", "screen");
             Assert.Contains("EMPTY SLOTS 8/8", cleared);
             Assert.Contains("SELECTED ITEM 0/0", cleared);
             Assert.DoesNotContain("text \"SKIN\"", cleared);

@@ -36,9 +36,9 @@ public class RankTests
         using (var game = new ModSession())
         {
             game.OpenMenu();
-            Assert.Contains("0 BP", game.Do("hold B", "wait 400", "release B", "screen"));
+            Assert.Contains("0 BP", game.Do("hold B", "hold P", "wait 400", "release B", "release P", "screen"));
             game.Do("hold H", "hold A", "hold C", "hold K", "wait 40", "release H", "release A", "release C", "release K", "wait 400");
-            string menu = game.Do("hold B", "wait 100", "release B", "wait 400", "hold F", "hold G", "wait 100", "release F", "release G", "wait 400", "screen");
+            string menu = game.Do("hold B", "hold P", "wait 100", "release B", "release P", "wait 400", "hold F", "hold G", "wait 100", "release F", "release G", "wait 400", "screen");
             Assert.Contains("500 BP", menu);
             Assert.Contains("5 FG", menu);
         }
