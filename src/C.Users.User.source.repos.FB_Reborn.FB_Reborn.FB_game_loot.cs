@@ -408,8 +408,8 @@ public partial class FB_game_loot: Script //loot section
             // could spawn. Convert.ToInt32 rounds to the nearest integer, so with a radius of 40.6
             // the value passed is 41.
             if (loot != null) EaseChangeLodDistance(loot, Convert.ToInt32(FB_game.maxLootSpawnDistance) );
-            // Counted even when CreateProp returned null. In that case the handler never reaches a
-            // Delete branch, so this count is never decremented.
+            // An item whose prop was not created is not counted and gets no handler.
+            if (loot == null) return;
             FB_game.debugLootCount++;
 
             // The handler is declared null first so the lambda can refer to itself and unsubscribe
@@ -547,6 +547,7 @@ public partial class FB_game_loot: Script //loot section
 
             if (loot != null) loot.Position = new Vector3(loot.Position.X, loot.Position.Y, World.GetGroundHeight(new Vector2(loot.Position.X, loot.Position.Y)) + 0.10f);
             if (loot != null) EaseChangeLodDistance(loot, Convert.ToInt32(FB_game.maxLootSpawnDistance));
+            if (loot == null) return;
             FB_game.debugLootCount++;
 
             EventHandler handler = null; handler = (sender, e) =>
@@ -646,6 +647,7 @@ public partial class FB_game_loot: Script //loot section
 
             if (loot != null) loot.Position = new Vector3(loot.Position.X, loot.Position.Y, World.GetGroundHeight(new Vector2(loot.Position.X, loot.Position.Y)) + 0.05f);
             if (loot != null) EaseChangeLodDistance(loot, Convert.ToInt32(FB_game.maxLootSpawnDistance));
+            if (loot == null) return;
             FB_game.debugLootCount++;
             EventHandler handler = null; handler = (sender, e) =>
             {
@@ -748,6 +750,7 @@ public partial class FB_game_loot: Script //loot section
             // Adds no height offset, so the bottle's origin sits right at the ground height.
             if (loot != null) loot.Position = new Vector3(loot.Position.X, loot.Position.Y, World.GetGroundHeight(new Vector2(loot.Position.X, loot.Position.Y)) + 0.0f);
             if (loot != null) EaseChangeLodDistance(loot, Convert.ToInt32(FB_game.maxLootSpawnDistance));
+            if (loot == null) return;
             FB_game.debugLootCount++;
             EventHandler handler = null; handler = (sender, e) =>
             {

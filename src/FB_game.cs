@@ -927,8 +927,9 @@ public class FB_game : Script
 
                 // End screen timeline: it starts 2 s after the match ends. Text fades in by 1
                 // alpha every 8 ms, about 2 s from 0 to 255. From alpha 155, a black overlay
-                // darkens from 0 to 100.
-                if (endTimer < Game.GameTime && endTimer != 0)
+                // darkens from 0 to 100. The health check keeps the defeat screen apart from the
+                // win screen below, which shares endTimer.
+                if (endTimer < Game.GameTime && endTimer != 0 && Game.Player.Character.Health <= 900)
                 {
                     if (endTextAlpha >= 155)
                     {
@@ -1123,7 +1124,7 @@ public class FB_game : Script
                     }
                 }
 
-                if (endTimer < Game.GameTime && endTimer != 0)
+                if (endTimer < Game.GameTime && endTimer != 0 && Game.Player.Character.Health > 900)
                 {
                     if (endTextAlpha >= 155)
                     {
@@ -1338,7 +1339,7 @@ public class FB_game : Script
                     FB.totalDeaths += 1;
                 }
 
-                if (endTimer < Game.GameTime && endTimer != 0)
+                if (endTimer < Game.GameTime && endTimer != 0 && Game.Player.Character.Health <= 900)
                 {
                     if (endTextAlpha >= 155)
                     {
@@ -1483,7 +1484,7 @@ public class FB_game : Script
                     }
                 }
 
-                if (endTimer < Game.GameTime && endTimer != 0)
+                if (endTimer < Game.GameTime && endTimer != 0 && Game.Player.Character.Health > 900)
                 {
                     if (endTextAlpha >= 155)
                     {
@@ -1647,7 +1648,7 @@ public class FB_game : Script
                     FB.totalDeaths += 1;
                 }
 
-                if (endTimer < Game.GameTime && endTimer != 0)
+                if (endTimer < Game.GameTime && endTimer != 0 && Game.Player.Character.Health <= 900)
                 {
                     if (endTextAlpha >= 155)
                     {
@@ -1792,7 +1793,7 @@ public class FB_game : Script
                     }
                 }
 
-                if (endTimer < Game.GameTime && endTimer != 0)
+                if (endTimer < Game.GameTime && endTimer != 0 && Game.Player.Character.Health > 900)
                 {
                     if (endTextAlpha >= 155)
                     {
@@ -1947,13 +1948,13 @@ public class FB_game : Script
             }
         }
 
-        if (e.KeyCode == Keys.D1 && activateInterval < Game.GameTime && drawPlayerUi && !useMed)
+        if (e.KeyCode == Keys.D1 && selectedWeapon != 1 && activateInterval < Game.GameTime && drawPlayerUi && !useMed)
         {
             activateInterval = Game.GameTime + 150;
             Game.Player.Character.Weapons.Select(firstWeapon);
             selectedWeapon = 1;
         }
-        if (e.KeyCode == Keys.D2 && activateInterval < Game.GameTime && drawPlayerUi && !useMed)
+        if (e.KeyCode == Keys.D2 && selectedWeapon != 2 && activateInterval < Game.GameTime && drawPlayerUi && !useMed)
         {
             activateInterval = Game.GameTime + 150;
             Game.Player.Character.Weapons.Select(secondWeapon);
@@ -2114,13 +2115,13 @@ public class FB_game : Script
                 if (timeAfterParachute < Game.GameTime && !isDeployed && parachutePlane != null)
                 {
                     // The bot spawns in the same spot behind the plane as the player's jump, with
-                    // a parachute. It targets a random point 10 to currentZoneRadius - 10 units
-                    // from the zone center.
+                    // a parachute. It targets a random point 10 to currentZoneRadius / 2 - 10
+                    // units from the zone center, inside the zone's edge.
                     ped = World.CreateRandomPed(parachutePlane.GetOffsetInWorldCoords(new Vector3(0, -15, 0)));
                     ped.LodDistance = 750;
                     ped.Heading = -parachutePlane.Heading;
                     ped.Weapons.Give(WeaponHash.Parachute, 1, true, true);
-                    ped.Task.ParachuteTo(zoneCenter.Around(Function.Call<float>(Hash.GET_RANDOM_FLOAT_IN_RANGE, 10f, currentZoneRadius - 10)));
+                    ped.Task.ParachuteTo(zoneCenter.Around(Function.Call<float>(Hash.GET_RANDOM_FLOAT_IN_RANGE, 10f, currentZoneRadius / 2 - 10)));
                     timerForLodDistance = Game.GameTime + 1000;
                     isDeployed = true;
                 }
@@ -2176,9 +2177,9 @@ public class FB_game : Script
                     {
                         if (Vector3.Distance2D(playerped.Position, zoneCenter) > (currentZoneRadius / 2 + 4.5f))
                         {
-                            // Damage is only applied when the ped is not in a vehicle. At a final
-                            // size under 2, the vehicle class is not checked.
-                            if (damageTimer < Game.GameTime && !playerped.IsInVehicle())
+                            // In a vehicle, only a plane spares the ped. At a final size under 2,
+                            // the vehicle class is not checked.
+                            if (damageTimer < Game.GameTime)
                             {
                                 if (currentZoneRadius >= 2)
                                 {

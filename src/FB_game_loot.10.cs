@@ -114,13 +114,17 @@ public partial class FB_game_loot : Script {
     public static void AddTaskChangeStyle(Ped ped, int attackStyle) {
         long taskInterval = 0;
 
-        EventHandler handler;
+        EventHandler handler = null;
         handler = delegate(System.Object sender, System.EventArgs e){
-            if (taskInterval < Game.GameTime) {
+            // A dead or deleted ped gets no more orders: the handler takes itself off.
+            if (ped.IsDead || !ped.Exists()) {
+                ((Script)sender).Tick -= handler;
+            }
+            else if (taskInterval < Game.GameTime) {
                 Function.Call(Hash.TASK_COMBAT_PED, ped, Game.Player.Character, 0, attackStyle);
 
                 // Reissues the combat task every 30 seconds, so the ped keeps targeting the player
-                // after the task ends. This handler is never unsubscribed.
+                // after the task ends.
                 taskInterval = Game.GameTime + 30000;
             }
         };

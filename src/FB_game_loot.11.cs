@@ -52,7 +52,7 @@ public partial class FB_game_loot : Script
                     Function.Call(Hash.TASK_STAY_IN_COVER, state.lootPed.ped);
                     state.taskInterval = Game.GameTime + 500;
                 }
-                else if (state.lootPed.ped.IsInCombat && !state.lootPed.ped.IsShooting && state.taskInterval < Game.GameTime && state.lootPed.ped.GetMeleeTarget().IsInCover() && state.lootPed.ped.Weapons.HasWeapon(WeaponHash.Grenade))
+                else if (state.lootPed.ped.IsInCombat && !state.lootPed.ped.IsShooting && state.taskInterval < Game.GameTime && state.lootPed.ped.GetMeleeTarget()?.IsInCover() == true && state.lootPed.ped.Weapons.HasWeapon(WeaponHash.Grenade))
                 {
                     // This only equips the grenade and does not throw it. The 3000 ms wait gives
                     // the combat AI time to use it before new orders arrive.

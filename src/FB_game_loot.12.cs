@@ -29,11 +29,11 @@ public partial class FB_game_loot : Script
                     taskInterval = Game.GameTime + 500;
                 }
                 // Looks for any ped within 0.5 units of a point one unit in front of this enemy,
-                // which acts as its melee reach.
+                // which acts as its melee reach: such a ped is at most 1.5 units from the enemy.
                 Ped closestPlayer = World.GetClosestPed(ped.GetOffsetInWorldCoords(new Vector3(0, 1, 0)), 0.5f);
                 // Peds whose LodDistance is 999 are never hit. The 300 ms interval limits melee
                 // damage to 15 health per hit, about 50 health per second at most.
-                if (closestPlayer != null && closestPlayer.LodDistance != 999 && closestPlayer.Position.DistanceTo(ped.Position) < 0.5f && attackInterval < Game.GameTime)
+                if (closestPlayer != null && closestPlayer.LodDistance != 999 && closestPlayer.Position.DistanceTo(ped.Position) < 1.5f && attackInterval < Game.GameTime)
                 {
                     attackInterval = Game.GameTime + 300;
                     closestPlayer.Health = closestPlayer.Health - 15;
@@ -111,7 +111,7 @@ public partial class FB_game_loot : Script
                 {
                     // Damage ticks at most every 100 ms. With outsizeOfZoneDamage at 5, that is up
                     // to 50 health per second.
-                    if (damageTimer < Game.GameTime && !ped.IsInVehicle())
+                    if (damageTimer < Game.GameTime)
                     {
                         // Once the zone value is below 2, damage is applied on the last branch,
                         // whatever the vehicle checks would say.
@@ -234,7 +234,7 @@ public partial class FB_game_loot : Script
             delegate (object sender, EventArgs e)
             {
                 // The marker is drawn only while the target is alive. Once it dies, the kill
-                // marker takes over.
+                // marker takes over and this handler is removed.
                 if (ped != null && ped.Health >= 1)
                 {
                     if (timer > Game.GameTime)
@@ -253,6 +253,10 @@ public partial class FB_game_loot : Script
                     {
                         Tick -= handler;
                     }
+                }
+                else
+                {
+                    Tick -= handler;
                 }
             };
         Tick += handler;

@@ -322,9 +322,8 @@ public partial class FB_game_loot : Script
                     loot.Position = new Vector3(loot.Position.X, loot.Position.Y, GTA.World.GetGroundHeight(new Vector2(loot.Position.X, loot.Position.Y)) + 0.05f);
                 if (loot != null)
                     EaseChangeLodDistance(loot, Convert.ToInt32(FB_game.maxLootSpawnDistance));
-                // The counter goes up even when loot is null. Such a box can never be removed by
-                // its handler, because every removal path checks loot != null, so the count stays
-                // one higher.
+                // A box whose prop was not created is not counted and gets no handler.
+                if (loot == null) return;
                 FB_game.debugLootCount += 1;
                 // The handler is declared before it is assigned so the lambda can refer to itself
                 // and unsubscribe with Tick -= handler.
@@ -426,6 +425,7 @@ public partial class FB_game_loot : Script
                     loot.Position = new Vector3(loot.Position.X, loot.Position.Y, GTA.World.GetGroundHeight(new Vector2(loot.Position.X, loot.Position.Y)) + 0.05f);
                 if (loot != null)
                     EaseChangeLodDistance(loot, Convert.ToInt32(FB_game.maxLootSpawnDistance));
+                if (loot == null) return;
                 FB_game.debugLootCount += 1;
                 EventHandler handler = null;
                 handler = (object sender, EventArgs e) =>
@@ -501,6 +501,7 @@ public partial class FB_game_loot : Script
                     loot.Position = new Vector3(loot.Position.X, loot.Position.Y, GTA.World.GetGroundHeight(new Vector2(loot.Position.X, loot.Position.Y)) + 0.05f);
                 if (loot != null)
                     EaseChangeLodDistance(loot, Convert.ToInt32(FB_game.maxLootSpawnDistance));
+                if (loot == null) return;
                 FB_game.debugLootCount += 1;
                 EventHandler handler = null;
                 handler = (object sender, EventArgs e) =>
@@ -574,6 +575,7 @@ public partial class FB_game_loot : Script
                     loot.Position = new Vector3(loot.Position.X, loot.Position.Y, GTA.World.GetGroundHeight(new Vector2(loot.Position.X, loot.Position.Y)) + 0.05f);
                 if (loot != null)
                     EaseChangeLodDistance(loot, Convert.ToInt32(FB_game.maxLootSpawnDistance));
+                if (loot == null) return;
                 FB_game.debugLootCount += 1;
                 EventHandler handler = null;
                 handler = (object sender, EventArgs e) =>

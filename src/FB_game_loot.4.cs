@@ -382,6 +382,7 @@ public partial class FB_game_loot : Script
                 // the even value. For example, 50.5 becomes 50.
                 if (loot != null)
                     EaseChangeLodDistance(loot, System.Convert.ToInt32(FB_game.maxLootSpawnDistance));
+                if (loot == null) return;
                 // This counter goes up once per spawned pickup. It comes back down only in the
                 // delete branch below, so it tracks the pickups that are still alive.
                 FB_game.debugLootCount += 1;

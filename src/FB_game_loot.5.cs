@@ -432,7 +432,7 @@ public partial class FB_game_loot : Script
                                     GTA.Native.Function.Call(Hash.TASK_STAY_IN_COVER, ped);
                                     taskInterval = Game.GameTime + 500;
                                 }
-                                else if (ped.IsInCombat && !ped.IsShooting && taskInterval < Game.GameTime && ped.GetMeleeTarget().IsInCover() && ped.Weapons.HasWeapon(WeaponHash.Grenade)) // rzuć granat we wrogów (np. skrytych)
+                                else if (ped.IsInCombat && !ped.IsShooting && taskInterval < Game.GameTime && ped.GetMeleeTarget()?.IsInCover() == true && ped.Weapons.HasWeapon(WeaponHash.Grenade)) // rzuć granat we wrogów (np. skrytych)
                                 {
                                     // Selects the grenade when the ped's melee target is in cover.
                                     // The longer 3000 ms delay gives time for the throw before the
@@ -747,10 +747,10 @@ public partial class FB_game_loot : Script
 
                                 // damage other peds right in front of ped
                                 Ped victim = World.GetClosestPed(ped.GetOffsetInWorldCoords(new Vector3(0, 1, 0)), 0.5f);
-                                // The victim must be within 0.5 units of the attacker and must not
-                                // be another attacker (LodDistance 999). Damage is applied at most
-                                // every 300 ms.
-                                if (victim != null && victim.LodDistance != 999 && victim.Position.DistanceTo(ped.Position) < 0.5f && attackInterval < Game.GameTime)
+                                // The victim must be within 1.5 units of the attacker, the reach of
+                                // the search above, and must not be another attacker (LodDistance
+                                // 999). Damage is applied at most every 300 ms.
+                                if (victim != null && victim.LodDistance != 999 && victim.Position.DistanceTo(ped.Position) < 1.5f && attackInterval < Game.GameTime)
                                 {
                                     attackInterval = Game.GameTime + 300;
                                     // 15 health every 300 ms comes to about 50 health per second

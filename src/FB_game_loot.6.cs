@@ -84,6 +84,11 @@ public partial class FB_game_loot : Script
                     ped.Position.AddWorldDamagePointGround(Game.Player.Character.Position, outsizeOfZoneDamage, 2, 5, true);
                     damageTimer = Game.GameTime + 500;
                 }
+                // The effect ends with the ped or with the zone.
+                if (ped.Health < 1 || !FB_game.enableZone)
+                {
+                    Tick -= handler;
+                }
             };
         }
     }
@@ -204,13 +209,13 @@ public partial class FB_game_loot : Script
                 new UIContainer(new Point(UI.WIDTH / 2 - 50, UI.HEIGHT / 2 + 40), new Size(60, 10), Color.FromArgb(80, 255, 0, 0)).Draw();
                 new UIContainer(new Point(UI.WIDTH / 2 + 40, UI.HEIGHT / 2 - 50), new Size(60, 10), Color.FromArgb(80, 255, 0, 0)).Draw();
                 new UIContainer(new Point(UI.WIDTH / 2 + 40, UI.HEIGHT / 2 + 40), new Size(60, 10), Color.FromArgb(80, 255, 0, 0)).Draw();
+            }
 
-                // increase total player kills
-                if (!totalKillAdded)
-                {
-                    FB.totalKills++;
-                    totalKillAdded = true;
-                }
+            // increase total player kills, whether the markers are shown or not
+            if (!totalKillAdded)
+            {
+                FB.totalKills++;
+                totalKillAdded = true;
             }
 
             // increase player aim percent if enemy hit (one time card)
@@ -244,6 +249,7 @@ public partial class FB_game_loot : Script
                 true,
                 true
             );
+        if (loot == null) return;
         loot.ApplyForce(new Vector3(0, 0, 0));
         loot.Alpha = 230;
         loot.HasGravity = true;
@@ -253,8 +259,8 @@ public partial class FB_game_loot : Script
         // `exists` blocks a second removal path.
         FB_game.debugLootCount++;
 
-        // Existence is sampled only once. If creation failed, every branch below is skipped and
-        // the handler never unsubscribes itself.
+        // Existence is sampled only once. If the prop is already gone, every branch below is
+        // skipped and the handler never unsubscribes itself.
         bool exists = loot.Exists();
         // The id is captured at spawn time. currentNearLootId holds the one item allowed to show a
         // prompt, and 0 means none is claimed.
@@ -343,6 +349,7 @@ public partial class FB_game_loot : Script
                 true,
                 true
             );
+        if (loot == null) return;
         loot.ApplyForce(new Vector3(0, 0, 0));
         loot.Alpha = 230;
         loot.HasGravity = true;
@@ -350,8 +357,8 @@ public partial class FB_game_loot : Script
         loot.Health = 5000;
         FB_game.debugLootCount++;
 
-        // Existence is sampled only once. If creation failed, the handler does nothing and stays
-        // subscribed.
+        // Existence is sampled only once. If the prop is already gone, the handler does nothing
+        // and stays subscribed.
         bool exists = loot.Exists();
         int currentItemNearId = FB_game.nearLootLastId;
         float distanceAfterLootDelete = 50f;
@@ -429,6 +436,7 @@ public partial class FB_game_loot : Script
                 true,
                 true
             );
+        if (loot == null) return;
         loot.ApplyForce(new Vector3(0, 0, 0));
         loot.Alpha = 230;
         loot.HasGravity = true;
@@ -513,6 +521,7 @@ public partial class FB_game_loot : Script
                 true,
                 true
             );
+        if (loot == null) return;
         loot.ApplyForce(new Vector3(0, 0, 0));
         loot.Alpha = 230;
         loot.HasGravity = true;
@@ -597,6 +606,7 @@ public partial class FB_game_loot : Script
                 true,
                 true
             );
+        if (loot == null) return;
         loot.ApplyForce(new Vector3(0, 0, 0));
         loot.Alpha = 230;
         loot.HasGravity = true;
@@ -680,6 +690,7 @@ public partial class FB_game_loot : Script
                 true,
                 true
             );
+        if (loot == null) return;
         loot.ApplyForce(new Vector3(0, 0, 0));
         loot.Alpha = 230;
         loot.HasGravity = true;
@@ -764,6 +775,7 @@ public partial class FB_game_loot : Script
                 true,
                 true
             );
+        if (loot == null) return;
         loot.ApplyForce(new Vector3(0, 0, 0));
         loot.Alpha = 230;
         loot.HasGravity = true;

@@ -284,7 +284,7 @@ public partial class FB_game_loot : Script
                     // There is a shared 250 ms cooldown between pickups across all loot types.
                     if (Game.IsKeyPressed(System.Windows.Forms.Keys.E) && loot1Exists == true && FB_game.pickUpLootInterval < Game.GameTime)
                     {
-                        Game.Player.Character.Weapons.Give(WeaponHash.AssaultRifle, 0, true, true);
+                        Game.Player.Character.Weapons.Give(WeaponHash.SMG, 0, true, true);
 
                         loot1.Delete();
                         FB_game.debugLootCount--;

@@ -69,6 +69,7 @@ public class MatchTests
             Assert.Contains("armed Pistol", slots);
             Assert.Contains("text \"PISTOL\"", slots);
             Assert.Contains("text \"SMALL FIRST AID KIT\"", slots);
+            Assert.DoesNotContain(" armed ", game.Do("press D1", "wait 200", "player"));
 
             game.Do("press D3", "wait 1000");
             Assert.True(game.Run(() => FB_game.useMed));
@@ -100,6 +101,10 @@ public class MatchTests
             int health = game.Run(() => Game.Player.Character.Health);
             game.Do("wait 1000");
             Assert.InRange(health - game.Run(() => Game.Player.Character.Health), 7, 11);
+            game.Run(() => { Game.Player.Character.SetIntoVehicle(World.CreateVehicle(VehicleHash.Barracks, Game.Player.Character.Position), VehicleSeat.Driver); return 0; });
+            health = game.Run(() => Game.Player.Character.Health);
+            game.Do("wait 1000");
+            Assert.InRange(health - game.Run(() => Game.Player.Character.Health), 7, 11);
         }
     }
 
@@ -121,7 +126,7 @@ public class MatchTests
             int exp = game.Run(() => FB_game.expEarned), bp = game.Run(() => FB_game.battlePointsEarned);
             game.Run(() => Game.Player.Character.Health = 900);
             string end = game.Do("wait 4500", "screen");
-            Assert.Contains("text \"TOP 98\"", end);
+            Assert.Single(end.Split('\n'), l => l.StartsWith("text \"TOP 98\""));
             Assert.Contains("YOU GOT ITEM", end);
             string menu = game.Do("wait 9000", "screen");
             Assert.Contains("EXP " + exp + "/50", menu);
@@ -141,7 +146,7 @@ public class MatchTests
             game.Run(() => FB_game.playersAlive = 2);
             KillAnOpponent(game);
             string end = game.Do("wait 4500", "screen");
-            Assert.Contains("text \"TOP 1\"", end);
+            Assert.Single(end.Split('\n'), l => l.StartsWith("text \"TOP 1\""));
             Assert.DoesNotContain("YOU GOT ITEM", end);
             int bp = game.Run(() => FB_game.battlePointsEarned);
             Assert.Contains(bp + " BP", game.Do("wait 9000", "screen"));
