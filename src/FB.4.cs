@@ -165,8 +165,7 @@ public partial class FB : Script
                     deleteSelectedInventoryItem = true;
                     emptySlotsInInventory = 8;
                     // The saved slots are emptied with the count, as the data file stores them.
-                    inventorySlot1 = inventorySlot2 = inventorySlot3 = inventorySlot4 = inventorySlot5 = inventorySlot6 = inventorySlot7 = inventorySlot8 = -1;
-                    inventorySlot1position = inventorySlot2position = inventorySlot3position = inventorySlot4position = inventorySlot5position = inventorySlot6position = inventorySlot7position = inventorySlot8position = 0;
+                    EmptySavedInventorySlots();
                     ds.itemExists = false;
                 }
             }
@@ -311,8 +310,7 @@ public partial class FB : Script
                     deleteSelectedInventoryItem = true;
                     emptySlotsInInventory = 8;
                     // The saved slots are emptied with the count, as the data file stores them.
-                    inventorySlot1 = inventorySlot2 = inventorySlot3 = inventorySlot4 = inventorySlot5 = inventorySlot6 = inventorySlot7 = inventorySlot8 = -1;
-                    inventorySlot1position = inventorySlot2position = inventorySlot3position = inventorySlot4position = inventorySlot5position = inventorySlot6position = inventorySlot7position = inventorySlot8position = 0;
+                    EmptySavedInventorySlots();
                     item.itemExists = false;
                 }
             }
@@ -453,8 +451,7 @@ public partial class FB : Script
                     deleteSelectedInventoryItem = true;
                     emptySlotsInInventory = 8;
                     // The saved slots are emptied with the count, as the data file stores them.
-                    inventorySlot1 = inventorySlot2 = inventorySlot3 = inventorySlot4 = inventorySlot5 = inventorySlot6 = inventorySlot7 = inventorySlot8 = -1;
-                    inventorySlot1position = inventorySlot2position = inventorySlot3position = inventorySlot4position = inventorySlot5position = inventorySlot6position = inventorySlot7position = inventorySlot8position = 0;
+                    EmptySavedInventorySlots();
                     item.itemExists = false;
                 }
             }
@@ -592,8 +589,7 @@ public partial class FB : Script
                     deleteSelectedInventoryItem = true;
                     emptySlotsInInventory = 8;
                     // The saved slots are emptied with the count, as the data file stores them.
-                    inventorySlot1 = inventorySlot2 = inventorySlot3 = inventorySlot4 = inventorySlot5 = inventorySlot6 = inventorySlot7 = inventorySlot8 = -1;
-                    inventorySlot1position = inventorySlot2position = inventorySlot3position = inventorySlot4position = inventorySlot5position = inventorySlot6position = inventorySlot7position = inventorySlot8position = 0;
+                    EmptySavedInventorySlots();
                     item.itemExists = false;
                 }
             }
@@ -730,8 +726,7 @@ public partial class FB : Script
                     deleteSelectedInventoryItem = true;
                     emptySlotsInInventory = 8;
                     // The saved slots are emptied with the count, as the data file stores them.
-                    inventorySlot1 = inventorySlot2 = inventorySlot3 = inventorySlot4 = inventorySlot5 = inventorySlot6 = inventorySlot7 = inventorySlot8 = -1;
-                    inventorySlot1position = inventorySlot2position = inventorySlot3position = inventorySlot4position = inventorySlot5position = inventorySlot6position = inventorySlot7position = inventorySlot8position = 0;
+                    EmptySavedInventorySlots();
                     item.itemExists = false;
                 }
             }

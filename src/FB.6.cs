@@ -149,8 +149,7 @@ public partial class FB : Script
                 deleteSelectedInventoryItem = true;
                 emptySlotsInInventory = 8;
                 // The saved slots are emptied with the count, as the data file stores them.
-                inventorySlot1 = inventorySlot2 = inventorySlot3 = inventorySlot4 = inventorySlot5 = inventorySlot6 = inventorySlot7 = inventorySlot8 = -1;
-                inventorySlot1position = inventorySlot2position = inventorySlot3position = inventorySlot4position = inventorySlot5position = inventorySlot6position = inventorySlot7position = inventorySlot8position = 0;
+                EmptySavedInventorySlots();
                 fg.itemExists = false;
             }
         }
@@ -290,8 +289,7 @@ public partial class FB : Script
                 deleteSelectedInventoryItem = true;
                 emptySlotsInInventory = 8;
                 // The saved slots are emptied with the count, as the data file stores them.
-                inventorySlot1 = inventorySlot2 = inventorySlot3 = inventorySlot4 = inventorySlot5 = inventorySlot6 = inventorySlot7 = inventorySlot8 = -1;
-                inventorySlot1position = inventorySlot2position = inventorySlot3position = inventorySlot4position = inventorySlot5position = inventorySlot6position = inventorySlot7position = inventorySlot8position = 0;
+                EmptySavedInventorySlots();
                 owner.itemExists = false;
             }
         }
@@ -430,8 +428,7 @@ public partial class FB : Script
                 deleteSelectedInventoryItem = true;
                 emptySlotsInInventory = 8;
                 // The saved slots are emptied with the count, as the data file stores them.
-                inventorySlot1 = inventorySlot2 = inventorySlot3 = inventorySlot4 = inventorySlot5 = inventorySlot6 = inventorySlot7 = inventorySlot8 = -1;
-                inventorySlot1position = inventorySlot2position = inventorySlot3position = inventorySlot4position = inventorySlot5position = inventorySlot6position = inventorySlot7position = inventorySlot8position = 0;
+                EmptySavedInventorySlots();
                 owner.itemExists = false;
             }
         }
@@ -570,8 +567,7 @@ public partial class FB : Script
                 deleteSelectedInventoryItem = true;
                 emptySlotsInInventory = 8;
                 // The saved slots are emptied with the count, as the data file stores them.
-                inventorySlot1 = inventorySlot2 = inventorySlot3 = inventorySlot4 = inventorySlot5 = inventorySlot6 = inventorySlot7 = inventorySlot8 = -1;
-                inventorySlot1position = inventorySlot2position = inventorySlot3position = inventorySlot4position = inventorySlot5position = inventorySlot6position = inventorySlot7position = inventorySlot8position = 0;
+                EmptySavedInventorySlots();
                 owner.itemExists = false;
             }
         }
@@ -710,8 +706,7 @@ public partial class FB : Script
                 deleteSelectedInventoryItem = true;
                 emptySlotsInInventory = 8;
                 // The saved slots are emptied with the count, as the data file stores them.
-                inventorySlot1 = inventorySlot2 = inventorySlot3 = inventorySlot4 = inventorySlot5 = inventorySlot6 = inventorySlot7 = inventorySlot8 = -1;
-                inventorySlot1position = inventorySlot2position = inventorySlot3position = inventorySlot4position = inventorySlot5position = inventorySlot6position = inventorySlot7position = inventorySlot8position = 0;
+                EmptySavedInventorySlots();
                 owner.itemExists = false;
             }
         }

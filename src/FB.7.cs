@@ -148,8 +148,7 @@ public partial class FB : GTA.Script
                 FB.deleteSelectedInventoryItem = true;
                 FB.emptySlotsInInventory = 8;
                 // The saved slots are emptied with the count, as the data file stores them.
-                FB.inventorySlot1 = FB.inventorySlot2 = FB.inventorySlot3 = FB.inventorySlot4 = FB.inventorySlot5 = FB.inventorySlot6 = FB.inventorySlot7 = FB.inventorySlot8 = -1;
-                FB.inventorySlot1position = FB.inventorySlot2position = FB.inventorySlot3position = FB.inventorySlot4position = FB.inventorySlot5position = FB.inventorySlot6position = FB.inventorySlot7position = FB.inventorySlot8position = 0;
+                FB.EmptySavedInventorySlots();
                 ga.itemExists = false;
             }
         }
@@ -287,8 +286,7 @@ public partial class FB : GTA.Script
                 // 8 is the slot count, matching inventorySlot1 to inventorySlot8.
                 FB.emptySlotsInInventory = 8;
                 // The saved slots are emptied with the count, as the data file stores them.
-                FB.inventorySlot1 = FB.inventorySlot2 = FB.inventorySlot3 = FB.inventorySlot4 = FB.inventorySlot5 = FB.inventorySlot6 = FB.inventorySlot7 = FB.inventorySlot8 = -1;
-                FB.inventorySlot1position = FB.inventorySlot2position = FB.inventorySlot3position = FB.inventorySlot4position = FB.inventorySlot5position = FB.inventorySlot6position = FB.inventorySlot7position = FB.inventorySlot8position = 0;
+                FB.EmptySavedInventorySlots();
                 slot.itemExists = false;
             }
         }
@@ -421,8 +419,7 @@ public partial class FB : GTA.Script
                 // All 8 slots count as free after the reset.
                 FB.emptySlotsInInventory = 8;
                 // The saved slots are emptied with the count, as the data file stores them.
-                FB.inventorySlot1 = FB.inventorySlot2 = FB.inventorySlot3 = FB.inventorySlot4 = FB.inventorySlot5 = FB.inventorySlot6 = FB.inventorySlot7 = FB.inventorySlot8 = -1;
-                FB.inventorySlot1position = FB.inventorySlot2position = FB.inventorySlot3position = FB.inventorySlot4position = FB.inventorySlot5position = FB.inventorySlot6position = FB.inventorySlot7position = FB.inventorySlot8position = 0;
+                FB.EmptySavedInventorySlots();
                 slot.itemExists = false;
             }
         }
@@ -552,8 +549,7 @@ public partial class FB : GTA.Script
                 FB.deleteSelectedInventoryItem = true;
                 FB.emptySlotsInInventory = 8;
                 // The saved slots are emptied with the count, as the data file stores them.
-                FB.inventorySlot1 = FB.inventorySlot2 = FB.inventorySlot3 = FB.inventorySlot4 = FB.inventorySlot5 = FB.inventorySlot6 = FB.inventorySlot7 = FB.inventorySlot8 = -1;
-                FB.inventorySlot1position = FB.inventorySlot2position = FB.inventorySlot3position = FB.inventorySlot4position = FB.inventorySlot5position = FB.inventorySlot6position = FB.inventorySlot7position = FB.inventorySlot8position = 0;
+                FB.EmptySavedInventorySlots();
                 slot.itemExists = false;
             }
         }
@@ -683,8 +679,7 @@ public partial class FB : GTA.Script
                 FB.deleteSelectedInventoryItem = true;
                 FB.emptySlotsInInventory = 8;
                 // The saved slots are emptied with the count, as the data file stores them.
-                FB.inventorySlot1 = FB.inventorySlot2 = FB.inventorySlot3 = FB.inventorySlot4 = FB.inventorySlot5 = FB.inventorySlot6 = FB.inventorySlot7 = FB.inventorySlot8 = -1;
-                FB.inventorySlot1position = FB.inventorySlot2position = FB.inventorySlot3position = FB.inventorySlot4position = FB.inventorySlot5position = FB.inventorySlot6position = FB.inventorySlot7position = FB.inventorySlot8position = 0;
+                FB.EmptySavedInventorySlots();
                 slot.itemExists = false;
             }
         }

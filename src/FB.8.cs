@@ -20,6 +20,16 @@ public partial class FB : Script
         public FB dr;
     }
 
+    /// <summary>
+    /// Empties the eight saved slots: id -1 and position 0, as the Tick block and FB_data mark an
+    /// empty slot.
+    /// </summary>
+    static void EmptySavedInventorySlots()
+    {
+        inventorySlot1 = inventorySlot2 = inventorySlot3 = inventorySlot4 = inventorySlot5 = inventorySlot6 = inventorySlot7 = inventorySlot8 = -1;
+        inventorySlot1position = inventorySlot2position = inventorySlot3position = inventorySlot4position = inventorySlot5position = inventorySlot6position = inventorySlot7position = inventorySlot8position = 0;
+    }
+
     void HandleItemFunction(string skinName, Color itemPrice, string typeName, string itemName, FB.b i)
     {
         KeyEventHandler keyDown = null;
@@ -111,8 +121,7 @@ public partial class FB : Script
                             deleteSelectedInventoryItem = true;
                             emptySlotsInInventory = 8;
                             // The saved slots are emptied with the count, as the data file stores them.
-                            inventorySlot1 = inventorySlot2 = inventorySlot3 = inventorySlot4 = inventorySlot5 = inventorySlot6 = inventorySlot7 = inventorySlot8 = -1;
-                            inventorySlot1position = inventorySlot2position = inventorySlot3position = inventorySlot4position = inventorySlot5position = inventorySlot6position = inventorySlot7position = inventorySlot8position = 0;
+                            EmptySavedInventorySlots();
                             i.itemExists = false;
                         }
                     });
