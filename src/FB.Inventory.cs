@@ -1040,7 +1040,7 @@ public partial class FB : Script
                     }
                 }
                 // The row is drawn, worn and deleted by HandleItemFunction on every tick.
-                HandleItemFunction(skinName, itemPrice, typeName, itemName, new b { itemExists = itemExists, thisItemId = thisItemId, itemDeleteKey = itemDeleteKey, itemPosition = itemPosition, dr = this });
+                HandleItemFunction(skinName, itemPrice, typeName, itemName, new InventoryRow { itemExists = itemExists, thisItemId = thisItemId, itemDeleteKey = itemDeleteKey, itemPosition = itemPosition, script = this });
             }
         }
     }

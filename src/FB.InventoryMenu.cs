@@ -7,12 +7,12 @@ using GTA.Native;
 public partial class FB : Script
 {
     
-        private void inventoryMenu(bool itemExists, int thisItemId, Keys itemDeleteKey, Point itemPosition, Color itemPrice, string typeName, string itemName, string skinName, FB lblMod, ref KeyEventHandler keyHandler)
+        private void inventoryMenu(bool itemExists, int thisItemId, Keys itemDeleteKey, Point itemPosition, Color itemPrice, string typeName, string itemName, string skinName, FB script, ref KeyEventHandler keyHandler)
         {
             // Runs once per item row per frame; thisItemId, itemExists and the item fields
             // describe the row being drawn. Only the selected row keeps its handler on KeyDown:
             // the last call's handler is taken off here and the selected row adds its own below.
-            lblMod.KeyDown -= keyHandler;
+            script.KeyDown -= keyHandler;
             if (menuCategory == "inventory")
             {
                 // Clears the selected row's slot when the delete key is held and the debounce time
@@ -84,11 +84,11 @@ public partial class FB : Script
 
                 if ((menuCategory == "inventory" && selectedInventory == thisItemId) && itemExists)
                 {
-                    // This handler runs when lblMod raises KeyDown, apart from the per-frame
+                    // This handler runs when script raises KeyDown, apart from the per-frame
                     // checks, until the next call takes it off.
-                    lblMod.KeyDown += keyHandler = delegate (object o, KeyEventArgs k)
+                    script.KeyDown += keyHandler = delegate (object sender, KeyEventArgs e)
                     {
-                        if (k.KeyCode == Keys.Return && menuCategory == "inventory" && clickInterval < Game.GameTime)
+                        if (e.KeyCode == Keys.Return && menuCategory == "inventory" && clickInterval < Game.GameTime)
                         {
                             // Enter equips the item by copying its skin name into the player's
                             // outfit.
@@ -97,7 +97,7 @@ public partial class FB : Script
                         }
                         // Delete here resets the whole inventory: no items, no selection and all 8
                         // slots empty.
-                        if (k.KeyCode == itemDeleteKey && itemsInInventory >= 1 && clickInterval < Game.GameTime && itemsInInventory >= 1)
+                        if (e.KeyCode == itemDeleteKey && itemsInInventory >= 1 && clickInterval < Game.GameTime && itemsInInventory >= 1)
                         {
                             clickInterval = Game.GameTime + 150;
                             itemsInInventory = 0;

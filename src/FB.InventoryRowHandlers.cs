@@ -5,12 +5,26 @@ using GTA;
 
 public partial class FB : Script
 {
-    private sealed partial class q
+    private sealed class InventoryRowHandler1
     {
-        internal void OnTick(object o, EventArgs k)
+        /// <summary>
+        /// These are the display and equip data for one item: skinName is written to FB.skin on
+        /// Enter, itemPrice colours the bar, and typeName and itemName are drawn as text.
+        /// </summary>
+        public string skinName;
+        public Color itemPrice;
+        public string typeName;
+        public string itemName;
+        public FB.InventoryRow owner;
+        /// <summary>
+        /// This holds the handler created on first selection, so that it is created only once.
+        /// </summary>
+        public KeyEventHandler keyHandler;
+
+        internal void OnTick(object sender, EventArgs e)
         {
             // Only the selected row keeps its handler on KeyDown: the block below adds it back.
-            fg.dr.KeyDown -= fh;
+            owner.script.KeyDown -= keyHandler;
             // Every step in this handler is gated on the inventory menu being open; nothing is
             // drawn or cleared in other categories.
             if (menuCategory == "inventory")
@@ -18,56 +32,56 @@ public partial class FB : Script
                 // The slot is cleared only when the row is both selected and holding the delete
                 // key, and the click cooldown has expired. The eight ifs run in sequence, but each
                 // one sets thisItemId to 0, so at most one slot is reset per pass.
-                if (fg.itemExists && selectedInventory == fg.thisItemId && Game.IsKeyPressed(fg.itemDeleteKey) && clickInterval < Game.GameTime)
+                if (owner.itemExists && selectedInventory == owner.thisItemId && Game.IsKeyPressed(owner.itemDeleteKey) && clickInterval < Game.GameTime)
                 {
-                    if (fg.thisItemId == 1)
+                    if (owner.thisItemId == 1)
                     {
                         inventorySlot1position = 0;
                         // A slot value of -1 marks it empty, and its position is reset to 0.
                         inventorySlot1 = -1;
-                        fg.thisItemId = 0;
+                        owner.thisItemId = 0;
                     }
-                    if (fg.thisItemId == 2)
+                    if (owner.thisItemId == 2)
                     {
                         inventorySlot2position = 0;
                         inventorySlot2 = -1;
-                        fg.thisItemId = 0;
+                        owner.thisItemId = 0;
                     }
-                    if (fg.thisItemId == 3)
+                    if (owner.thisItemId == 3)
                     {
                         inventorySlot3position = 0;
                         inventorySlot3 = -1;
-                        fg.thisItemId = 0;
+                        owner.thisItemId = 0;
                     }
-                    if (fg.thisItemId == 4)
+                    if (owner.thisItemId == 4)
                     {
                         inventorySlot4position = 0;
                         inventorySlot4 = -1;
-                        fg.thisItemId = 0;
+                        owner.thisItemId = 0;
                     }
-                    if (fg.thisItemId == 5)
+                    if (owner.thisItemId == 5)
                     {
                         inventorySlot5position = 0;
                         inventorySlot5 = -1;
-                        fg.thisItemId = 0;
+                        owner.thisItemId = 0;
                     }
-                    if (fg.thisItemId == 6)
+                    if (owner.thisItemId == 6)
                     {
                         inventorySlot6position = 0;
                         inventorySlot6 = -1;
-                        fg.thisItemId = 0;
+                        owner.thisItemId = 0;
                     }
-                    if (fg.thisItemId == 7)
+                    if (owner.thisItemId == 7)
                     {
                         inventorySlot7position = 0;
                         inventorySlot7 = -1;
-                        fg.thisItemId = 0;
+                        owner.thisItemId = 0;
                     }
-                    if (fg.thisItemId == 8)
+                    if (owner.thisItemId == 8)
                     {
                         inventorySlot8position = 0;
                         inventorySlot8 = -1;
-                        fg.thisItemId = 0;
+                        owner.thisItemId = 0;
                     }
                 }
 
@@ -75,24 +89,24 @@ public partial class FB : Script
                 // starts the 150 ms cooldown. Because the first block tests the selected row
                 // before this one and does not set the cooldown, the selected row can clear its
                 // slot in the same tick before a sibling row advances clickInterval.
-                if (Game.IsKeyPressed(fg.itemDeleteKey) && selectedInventory != fg.thisItemId && fg.itemExists)
+                if (Game.IsKeyPressed(owner.itemDeleteKey) && selectedInventory != owner.thisItemId && owner.itemExists)
                 {
-                    fg.itemExists = false;
+                    owner.itemExists = false;
                     // The cooldown is measured in game time milliseconds; for example at GameTime
                     // 10000 further delete presses are ignored until GameTime passes 10150.
                     clickInterval = Game.GameTime + 150;
                 }
 
                 // When item is selected
-                if (menuCategory == "inventory" && selectedInventory == fg.thisItemId && fg.itemExists)
+                if (menuCategory == "inventory" && selectedInventory == owner.thisItemId && owner.itemExists)
                 {
-                    // The handler is cached in fh so repeated ticks reuse one delegate instance; a
+                    // The handler is cached in keyHandler so repeated ticks reuse one delegate instance; a
                     // fresh delegate each tick would differ from any earlier one, so later removal
                     // by value would have nothing to match. Subscribing still runs every tick
                     // while the row is selected.
-                    fg.dr.KeyDown += fh ?? (fh = new KeyEventHandler(OnKeyDown));
+                    owner.script.KeyDown += keyHandler ?? (keyHandler = new KeyEventHandler(OnKeyDown));
                     // UI box fill color
-                    UIContainer item = new UIContainer(fg.itemPosition, new Size(0, 0), Color.FromArgb(0, 80, 80, 80));
+                    UIContainer item = new UIContainer(owner.itemPosition, new Size(0, 0), Color.FromArgb(0, 80, 80, 80));
                     item.Draw();
                     // Item Type rarity
                     UIContainer itemRarity = new UIContainer(new Point(item.Position.X - 10, item.Position.Y), new Size(10, 50), itemPrice);
@@ -106,11 +120,11 @@ public partial class FB : Script
                 }
 
                 // When item isn't selected
-                if (menuCategory == "inventory" && selectedInventory != fg.thisItemId && fg.itemExists)
+                if (menuCategory == "inventory" && selectedInventory != owner.thisItemId && owner.itemExists)
                 {
                     // An unselected row gets an opaque grey 370 by 50 box, the same height as the
                     // rarity stripe.
-                    UIContainer item = new UIContainer(fg.itemPosition, new Size(370, 50), Color.FromArgb(255, 80, 80, 80));
+                    UIContainer item = new UIContainer(owner.itemPosition, new Size(370, 50), Color.FromArgb(255, 80, 80, 80));
                     item.Draw();
                     UIContainer itemRarity = new UIContainer(new Point(item.Position.X - 10, item.Position.Y), new Size(10, 50), itemPrice);
                     itemRarity.Draw();
@@ -132,12 +146,12 @@ public partial class FB : Script
             {
                 // Enter equips the outfit by copying this row's skinName into the shared skin
                 // field, but only while the row still exists.
-                if (fg.itemExists) skin = skinName;
+                if (owner.itemExists) skin = skinName;
             }
             // Deleting requires at least one item in the inventory. The counters are reset
             // wholesale: itemsInInventory goes to 0 and emptySlotsInInventory to 8, which matches
             // the eight saved slots cleared below.
-            if (e.KeyCode == fg.itemDeleteKey && itemsInInventory >= 1 && clickInterval < Game.GameTime)
+            if (e.KeyCode == owner.itemDeleteKey && itemsInInventory >= 1 && clickInterval < Game.GameTime)
             {
                 // Setting the cooldown first makes the tick-side checks against clickInterval fail
                 // for the next 150 ms, so the same key press is not handled again there.
@@ -150,32 +164,32 @@ public partial class FB : Script
                 emptySlotsInInventory = 8;
                 // The saved slots are emptied with the count, as the data file stores them.
                 EmptySavedInventorySlots();
-                fg.itemExists = false;
+                owner.itemExists = false;
             }
         }
     }
 
     /// <summary>
-    /// Same per-row behaviour as q, but it reaches the row through owner and caches its handler in
-    /// keyHandler.
+    /// Same per-row behaviour as InventoryRowHandler1, with its own cached keyHandler and its own
+    /// display fields.
     /// </summary>
-    private sealed class s
+    private sealed class InventoryRowHandler2
     {
         public string skinName;
         public Color itemPrice;
         public string typeName;
         public string itemName;
-        public FB.b owner;
+        public FB.InventoryRow owner;
         public KeyEventHandler keyHandler;
 
         /// <summary>
-        /// Same per-row ordering as in q: the slot is cleared first, then other rows are dropped,
-        /// and drawing happens last.
+        /// Same per-row ordering as in InventoryRowHandler1: the slot is cleared first, then other rows
+        /// are dropped, and drawing happens last.
         /// </summary>
-        internal void OnTick(object o, EventArgs k)
+        internal void OnTick(object sender, EventArgs e)
         {
             // Only the selected row keeps its handler on KeyDown: the block below adds it back.
-            owner.dr.KeyDown -= keyHandler;
+            owner.script.KeyDown -= keyHandler;
             if (menuCategory == "inventory")
             {
                 if (owner.itemExists && selectedInventory == owner.thisItemId && Game.IsKeyPressed(owner.itemDeleteKey) && clickInterval < Game.GameTime)
@@ -241,7 +255,7 @@ public partial class FB : Script
                 {
                     // keyHandler keeps one delegate per instance so this row reuses the same
                     // handler on every tick.
-                    owner.dr.KeyDown += keyHandler ?? (keyHandler = new KeyEventHandler(OnKeyDown));
+                    owner.script.KeyDown += keyHandler ?? (keyHandler = new KeyEventHandler(OnKeyDown));
                     // UI box fill color
                     UIContainer item = new UIContainer(owner.itemPosition, new Size(0, 0), Color.FromArgb(0, 80, 80, 80));
                     item.Draw();
@@ -296,25 +310,26 @@ public partial class FB : Script
     }
 
     /// <summary>
-    /// Same per-row behaviour as s, with its own cached keyHandler and its own display fields.
+    /// Same per-row behaviour as InventoryRowHandler2, with its own cached keyHandler and its own
+    /// display fields.
     /// </summary>
-    private sealed class t
+    private sealed class InventoryRowHandler3
     {
         public string skinName;
         public Color itemPrice;
         public string typeName;
         public string itemName;
-        public FB.b owner;
+        public FB.InventoryRow owner;
         public KeyEventHandler keyHandler;
 
         /// <summary>
-        /// Same per-row ordering as in s: the slot is cleared first, then other rows are dropped,
-        /// and drawing happens last.
+        /// Same per-row ordering as in InventoryRowHandler2: the slot is cleared first, then other rows
+        /// are dropped, and drawing happens last.
         /// </summary>
-        internal void OnTick(object o, EventArgs k)
+        internal void OnTick(object sender, EventArgs e)
         {
             // Only the selected row keeps its handler on KeyDown: the block below adds it back.
-            owner.dr.KeyDown -= keyHandler;
+            owner.script.KeyDown -= keyHandler;
             if (menuCategory == "inventory")
             {
                 if (owner.itemExists && selectedInventory == owner.thisItemId && Game.IsKeyPressed(owner.itemDeleteKey) && clickInterval < Game.GameTime)
@@ -380,7 +395,7 @@ public partial class FB : Script
                 {
                     // keyHandler keeps one delegate per instance so this row reuses the same
                     // handler on every tick.
-                    owner.dr.KeyDown += keyHandler ?? (keyHandler = new KeyEventHandler(OnKeyDown));
+                    owner.script.KeyDown += keyHandler ?? (keyHandler = new KeyEventHandler(OnKeyDown));
                     // UI box fill color
                     UIContainer item = new UIContainer(owner.itemPosition, new Size(0, 0), Color.FromArgb(0, 80, 80, 80));
                     item.Draw();
@@ -435,25 +450,26 @@ public partial class FB : Script
     }
 
     /// <summary>
-    /// Same per-row behaviour as s, with its own cached keyHandler and its own display fields.
+    /// Same per-row behaviour as InventoryRowHandler2, with its own cached keyHandler and its own
+    /// display fields.
     /// </summary>
-    private sealed class u
+    private sealed class InventoryRowHandler4
     {
         public string skinName;
         public Color itemPrice;
         public string typeName;
         public string itemName;
-        public FB.b owner;
+        public FB.InventoryRow owner;
         public KeyEventHandler keyHandler;
 
         /// <summary>
-        /// Same per-row ordering as in s: the slot is cleared first, then other rows are dropped,
-        /// and drawing happens last.
+        /// Same per-row ordering as in InventoryRowHandler2: the slot is cleared first, then other rows
+        /// are dropped, and drawing happens last.
         /// </summary>
-        internal void OnTick(object o, EventArgs k)
+        internal void OnTick(object sender, EventArgs e)
         {
             // Only the selected row keeps its handler on KeyDown: the block below adds it back.
-            owner.dr.KeyDown -= keyHandler;
+            owner.script.KeyDown -= keyHandler;
             if (menuCategory == "inventory")
             {
                 if (owner.itemExists && selectedInventory == owner.thisItemId && Game.IsKeyPressed(owner.itemDeleteKey) && clickInterval < Game.GameTime)
@@ -519,7 +535,7 @@ public partial class FB : Script
                 {
                     // keyHandler keeps one delegate per instance so this row reuses the same
                     // handler on every tick.
-                    owner.dr.KeyDown += keyHandler ?? (keyHandler = new KeyEventHandler(OnKeyDown));
+                    owner.script.KeyDown += keyHandler ?? (keyHandler = new KeyEventHandler(OnKeyDown));
                     // UI box fill color
                     UIContainer item = new UIContainer(owner.itemPosition, new Size(0, 0), Color.FromArgb(0, 80, 80, 80));
                     item.Draw();
@@ -574,25 +590,26 @@ public partial class FB : Script
     }
 
     /// <summary>
-    /// Same per-row behaviour as s, with its own cached keyHandler and its own display fields.
+    /// Same per-row behaviour as InventoryRowHandler2, with its own cached keyHandler and its own
+    /// display fields.
     /// </summary>
-    private sealed class v
+    private sealed class InventoryRowHandler5
     {
         public string skinName;
         public Color itemPrice;
         public string typeName;
         public string itemName;
-        public FB.b owner;
+        public FB.InventoryRow owner;
         public KeyEventHandler keyHandler;
 
         /// <summary>
-        /// Same per-row ordering as in s: the slot is cleared first, then other rows are dropped,
-        /// and drawing happens last.
+        /// Same per-row ordering as in InventoryRowHandler2: the slot is cleared first, then other rows
+        /// are dropped, and drawing happens last.
         /// </summary>
-        internal void OnTick(object o, EventArgs k)
+        internal void OnTick(object sender, EventArgs e)
         {
             // Only the selected row keeps its handler on KeyDown: the block below adds it back.
-            owner.dr.KeyDown -= keyHandler;
+            owner.script.KeyDown -= keyHandler;
             if (menuCategory == "inventory")
             {
                 if (owner.itemExists && selectedInventory == owner.thisItemId && Game.IsKeyPressed(owner.itemDeleteKey) && clickInterval < Game.GameTime)
@@ -658,7 +675,7 @@ public partial class FB : Script
                 {
                     // keyHandler keeps one delegate per instance so this row reuses the same
                     // handler on every tick.
-                    owner.dr.KeyDown += keyHandler ?? (keyHandler = new KeyEventHandler(OnKeyDown));
+                    owner.script.KeyDown += keyHandler ?? (keyHandler = new KeyEventHandler(OnKeyDown));
                     // UI box fill color
                     UIContainer item = new UIContainer(owner.itemPosition, new Size(0, 0), Color.FromArgb(0, 80, 80, 80));
                     item.Draw();
@@ -710,18 +727,5 @@ public partial class FB : Script
                 owner.itemExists = false;
             }
         }
-    }
-
-    private sealed partial class InventorySkinItem1
-    {
-        /// <summary>
-        /// Same row display fields as s, with the owning row in ga and the handler cache in gb.
-        /// </summary>
-        public string skinName;
-        public Color itemPrice;
-        public string typeName;
-        public string itemName;
-        public FB.b ga;
-        public KeyEventHandler gb;
     }
 }

@@ -11,13 +11,13 @@ public partial class FB : Script
     /// One inventory row: the locals that AddItemInInventory declares for it, and the script whose
     /// KeyDown its Return and delete keys use.
     /// </summary>
-    private sealed class b
+    private sealed class InventoryRow
     {
         public bool itemExists;
         public int thisItemId;
         public Keys itemDeleteKey;
         public Point itemPosition;
-        public FB dr;
+        public FB script;
     }
 
     /// <summary>
@@ -30,88 +30,88 @@ public partial class FB : Script
         inventorySlot1position = inventorySlot2position = inventorySlot3position = inventorySlot4position = inventorySlot5position = inventorySlot6position = inventorySlot7position = inventorySlot8position = 0;
     }
 
-    void HandleItemFunction(string skinName, Color itemPrice, string typeName, string itemName, FB.b i)
+    void HandleItemFunction(string skinName, Color itemPrice, string typeName, string itemName, FB.InventoryRow row)
     {
         KeyEventHandler keyDown = null;
         this.Tick += delegate
         {
             // Only the selected row keeps its handler on KeyDown: the block below adds it back.
-            i.dr.KeyDown -= keyDown;
+            row.script.KeyDown -= keyDown;
             if (menuCategory == "inventory")
             {
                 // Deleting the selected row clears its slot to position 0 and id -1. Each branch
                 // then sets thisItemId to 0, so no later branch matches and only one slot is
                 // cleared per press.
-                if ((i.itemExists) && (selectedInventory == i.thisItemId) && (Game.IsKeyPressed(i.itemDeleteKey)) && (clickInterval < Game.GameTime))
+                if ((row.itemExists) && (selectedInventory == row.thisItemId) && (Game.IsKeyPressed(row.itemDeleteKey)) && (clickInterval < Game.GameTime))
                 {
-                    if (i.thisItemId == 1)
+                    if (row.thisItemId == 1)
                     {
                         inventorySlot1position = 0;
                         inventorySlot1 = -1;
-                        i.thisItemId = 0;
+                        row.thisItemId = 0;
                     }
-                    if (i.thisItemId == 2)
+                    if (row.thisItemId == 2)
                     {
                         inventorySlot2position = 0;
                         inventorySlot2 = -1;
-                        i.thisItemId = 0;
+                        row.thisItemId = 0;
                     }
-                    if (i.thisItemId == 3)
+                    if (row.thisItemId == 3)
                     {
                         inventorySlot3position = 0;
                         inventorySlot3 = -1;
-                        i.thisItemId = 0;
+                        row.thisItemId = 0;
                     }
-                    if (i.thisItemId == 4)
+                    if (row.thisItemId == 4)
                     {
                         inventorySlot4position = 0;
                         inventorySlot4 = -1;
-                        i.thisItemId = 0;
+                        row.thisItemId = 0;
                     }
-                    if (i.thisItemId == 5)
+                    if (row.thisItemId == 5)
                     {
                         inventorySlot5position = 0;
                         inventorySlot5 = -1;
-                        i.thisItemId = 0;
+                        row.thisItemId = 0;
                     }
-                    if (i.thisItemId == 6)
+                    if (row.thisItemId == 6)
                     {
                         inventorySlot6position = 0;
                         inventorySlot6 = -1;
-                        i.thisItemId = 0;
+                        row.thisItemId = 0;
                     }
-                    if (i.thisItemId == 7)
+                    if (row.thisItemId == 7)
                     {
                         inventorySlot7position = 0;
                         inventorySlot7 = -1;
-                        i.thisItemId = 0;
+                        row.thisItemId = 0;
                     }
-                    if (i.thisItemId == 8)
+                    if (row.thisItemId == 8)
                     {
                         inventorySlot8position = 0;
                         inventorySlot8 = -1;
-                        i.thisItemId = 0;
+                        row.thisItemId = 0;
                     }
                 }
                 // A delete press while a different row is selected hides this row too, in the same
                 // tick as the press, whatever clickInterval the press has set.
-                if ((Game.IsKeyPressed(i.itemDeleteKey)) && (selectedInventory != i.thisItemId) && (i.itemExists))
+                if ((Game.IsKeyPressed(row.itemDeleteKey)) && (selectedInventory != row.thisItemId) && (row.itemExists))
                 {
-                    i.itemExists = false;
+                    row.itemExists = false;
                     clickInterval = Game.GameTime + 150;
                 }
-                if ((menuCategory == "inventory") && (selectedInventory == i.thisItemId) && (i.itemExists))
+                if ((menuCategory == "inventory") && (selectedInventory == row.thisItemId) && (row.itemExists))
                 {
                     // KeyDown gives discrete presses: Return equips this row's skin and the delete
                     // key resets the whole inventory to 0 used and 8 empty slots.
-                    i.dr.KeyDown += keyDown ?? (keyDown = delegate (object l, KeyEventArgs r)
+                    row.script.KeyDown += keyDown ?? (keyDown = delegate (object sender, KeyEventArgs e)
                     {
-                        if (r.KeyCode == Keys.Return && menuCategory == "inventory" && clickInterval < Game.GameTime)
+                        if (e.KeyCode == Keys.Return && menuCategory == "inventory" && clickInterval < Game.GameTime)
                         {
-                            if (i.itemExists)
+                            if (row.itemExists)
                                 skin = skinName;
                         }
-                        if (r.KeyCode == i.itemDeleteKey && itemsInInventory >= 1 && clickInterval < Game.GameTime)
+                        if (e.KeyCode == row.itemDeleteKey && itemsInInventory >= 1 && clickInterval < Game.GameTime)
                         {
                             // Every path that reacts to the delete key pushes clickInterval 150 ms
                             // ahead, so the other rows ignore the same press.
@@ -122,12 +122,12 @@ public partial class FB : Script
                             emptySlotsInInventory = 8;
                             // The saved slots are emptied with the count, as the data file stores them.
                             EmptySavedInventorySlots();
-                            i.itemExists = false;
+                            row.itemExists = false;
                         }
                     });
                     // The selected row gets a zero-size, fully transparent background, so only the
                     // price strip and text show. Unselected rows get a 370x50 grey box instead.
-                    UIContainer itemContainer = new UIContainer(i.itemPosition, new Size(0, 0), Color.FromArgb(0, 80, 80, 80));
+                    UIContainer itemContainer = new UIContainer(row.itemPosition, new Size(0, 0), Color.FromArgb(0, 80, 80, 80));
                     itemContainer.Draw();
                     // itemPrice is a colour, drawn as a 10x50 strip just left of the row. Type
                     // text sits at X+10 and the name at X+120, both 5 px down.
@@ -138,9 +138,9 @@ public partial class FB : Script
                     UIElement item2 = new UIText(itemName, new Point(itemContainer.Position.X + 120, itemContainer.Position.Y + 5), 0.8f, Color.FromArgb(255, 255, 255, 255), GTA.Font.ChaletComprimeCologne, false, true, true);
                     item2.Draw();
                 }
-                if ((menuCategory == "inventory") && (i.itemExists) && (!(selectedInventory == i.thisItemId)))
+                if ((menuCategory == "inventory") && (row.itemExists) && (!(selectedInventory == row.thisItemId)))
                 {
-                    UIContainer itemContainer = new UIContainer(i.itemPosition, new Size(370, 50), Color.FromArgb(255, 80, 80, 80));
+                    UIContainer itemContainer = new UIContainer(row.itemPosition, new Size(370, 50), Color.FromArgb(255, 80, 80, 80));
                     itemContainer.Draw();
                     UIContainer priceContainer = new UIContainer(new Point(itemContainer.Position.X - 10, itemContainer.Position.Y), new Size(10, 50), itemPrice);
                     priceContainer.Draw();
@@ -235,128 +235,5 @@ public partial class FB : Script
                 this.Tick -= handler;
             }
         };
-    }
-}
-public class FB_game_rank : Script
-{
-    Ped playerPed = Game.Player.Character;
-    Player player = Game.Player;
-    public FB_game_rank()
-    {
-        Tick += Events;
-        KeyDown += OnKeyDown;
-    }
-    public static bool restartAll;
-    public static long inverval;
-    public static bool event1;
-    public static bool event2;
-    /// <summary>
-    /// Runs every tick. Penalties apply only in classic mode with titles on, while the player is on
-    /// foot and at most 5 m above ground.
-    /// </summary>
-    void Events (object sender, EventArgs e)
-    {
-        // restartAll clears the one-shot flags and the ammo timer, so the next match can be
-        // penalised again.
-        if (restartAll)
-        {
-            restartAll = false;
-            inverval = 0;
-            event1 = false;
-            event2 = false;
-        }
-
-        if (FB_game.enablePlayers && Game.Player.Character.CurrentVehicle == null && Game.Player.Character.HeightAboveGround <= 5f && FB.enableTitles && FB_game.selectedGamemode == "classic")
-        {
-            // The brackets are checked from lowest title up, and event1 stops after the first
-            // match, so at most one kill penalty applies per reset. Example: title 4 with 7 kills
-            // fails the title ≤3 and ≤5 checks and matches title ≤8, kills ≤7, losing 3. Titles
-            // above 24 are never penalised here.
-            if (!event1 && FB.title <= 3 && FB_game.playersAlive <= 20 && !(FB_game.playersKilled > 5))
-            {
-                event1 = true;
-                FB.titleProgress = FB.titleProgress - 3;
-            }
-            if (!event1 && FB.title <= 5 && FB_game.playersAlive <= 20 && !(FB_game.playersKilled > 6))
-            {
-                event1 = true;
-                FB.titleProgress = FB.titleProgress - 3;
-            }
-            if (!event1 && FB.title <= 8 && FB_game.playersAlive <= 20 && !(FB_game.playersKilled > 7))
-            {
-                event1 = true;
-                FB.titleProgress = FB.titleProgress - 3;
-            }
-            if (!event1 && FB.title <= 12 && FB_game.playersAlive <= 20 && !(FB_game.playersKilled > 8))
-            {
-                event1 = true;
-                FB.titleProgress = FB.titleProgress - 4;
-            }
-            if (!event1 && FB.title <= 16 && FB_game.playersAlive <= 20 && !(FB_game.playersKilled > 9))
-            {
-                event1 = true;
-                FB.titleProgress = FB.titleProgress - 4;
-            }
-            if (!event1 && FB.title <= 18 && FB_game.playersAlive <= 20 && !(FB_game.playersKilled > 10))
-            {
-                event1 = true;
-                FB.titleProgress = FB.titleProgress - 5;
-            }
-            if (!event1 && FB.title <= 20 && FB_game.playersAlive <= 20 && !(FB_game.playersKilled > 11))
-            {
-                event1 = true;
-                FB.titleProgress = FB.titleProgress - 6;
-            }
-            if (!event1 && FB.title <= 22 && FB_game.playersAlive <= 20 && !(FB_game.playersKilled > 12))
-            {
-                event1 = true;
-                FB.titleProgress = FB.titleProgress - 7;
-            }
-            if (!event1 && FB.title <= 24 && FB_game.playersAlive <= 20 && !(FB_game.playersKilled > 13))
-            {
-                event1 = true;
-                FB.titleProgress = FB.titleProgress - 8;
-            }
-            // event2 arms the timer once per reset, 120000 ms (2 minutes) ahead. The ammo checks
-            // below run on every pass once it is armed.
-            if (!event2)
-            {
-                event2 = true;
-                if (inverval == 0)
-                {
-                    inverval = Game.GameTime + 120000;
-                }
-            }
-            // Each successful check moves the timer 2 minutes ahead. The later checks in the
-            // same pass then fail, so at most 2 progress is lost per pass.
-            if (inverval != 0 && inverval < Game.GameTime && Game.Player.Character.Weapons.Current.Ammo <= 50 && !(FB.title > 5))
-            {
-                inverval = Game.GameTime + 120000;
-                FB.titleProgress = FB.titleProgress - 2;
-            }
-            if (inverval != 0 && inverval < Game.GameTime && Game.Player.Character.Weapons.Current.Ammo <= 70 && !(FB.title > 10))
-            {
-                inverval = Game.GameTime + 120000;
-                FB.titleProgress = FB.titleProgress - 2;
-            }
-            if (inverval != 0 && inverval < Game.GameTime && Game.Player.Character.Weapons.Current.Ammo <= 90 && !(FB.title > 15))
-            {
-                inverval = Game.GameTime + 120000;
-                FB.titleProgress = FB.titleProgress - 2;
-            }
-            if (inverval != 0 && inverval < Game.GameTime && Game.Player.Character.Weapons.Current.Ammo <= 120 && !(FB.title > 20))
-            {
-                inverval = Game.GameTime + 120000;
-                FB.titleProgress = FB.titleProgress - 2;
-            }
-            if (inverval != 0 && inverval < Game.GameTime && Game.Player.Character.Weapons.Current.Ammo <= 140 && !(FB.title > 24))
-            {
-                inverval = Game.GameTime + 120000;
-                FB.titleProgress = FB.titleProgress - 2;
-            }
-        }
-    }
-    void OnKeyDown(object sender, KeyEventArgs e)
-    {
     }
 }

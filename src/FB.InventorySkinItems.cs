@@ -9,91 +9,98 @@ using Control = GTA.Control;
 
 public partial class FB : GTA.Script
 {
-    private sealed partial class InventorySkinItem1
+    private sealed class InventorySkinItem1
     {
+        public string skinName;
+        public Color itemPrice;
+        public string typeName;
+        public string itemName;
+        public FB.InventoryRow slot;
+        public KeyEventHandler keyHandler;
+
         internal void OnTick(object sender, EventArgs e)
         {
             // Only the selected row keeps its handler on KeyDown: the block below adds it back.
-            ga.dr.KeyDown -= gb;
+            slot.script.KeyDown -= keyHandler;
             if (FB.menuCategory == "inventory")//if you select the inventory
             {
                 // Only the selected item can clear its inventory slot here. The delete key must
                 // also be held while the cooldown in FB.clickInterval has run out, because
                 // FB.clickInterval holds a Game.GameTime value in milliseconds.
-                if (ga.itemExists && FB.selectedInventory == ga.thisItemId && Game.IsKeyPressed(ga.itemDeleteKey) && FB.clickInterval < Game.GameTime)//if the item is selected and the delete key is pressed, its slot will be empty
+                if (slot.itemExists && FB.selectedInventory == slot.thisItemId && Game.IsKeyPressed(slot.itemDeleteKey) && FB.clickInterval < Game.GameTime)//if the item is selected and the delete key is pressed, its slot will be empty
                 {
                     // The eight checks run in order, and each matching one sets thisItemId to 0.
                     // After that no later check can match, so one key press clears at most one
                     // slot (the slot's position goes to 0 and its content goes to -1).
-                    if (ga.thisItemId == 1)
+                    if (slot.thisItemId == 1)
                     {
                         FB.inventorySlot1position = 0;
                         FB.inventorySlot1 = -1;
-                        ga.thisItemId = 0;
+                        slot.thisItemId = 0;
                     }
-                    if (ga.thisItemId == 2)
+                    if (slot.thisItemId == 2)
                     {
                         FB.inventorySlot2position = 0;
                         FB.inventorySlot2 = -1;
-                        ga.thisItemId = 0;
+                        slot.thisItemId = 0;
                     }
-                    if (ga.thisItemId == 3)
+                    if (slot.thisItemId == 3)
                     {
                         FB.inventorySlot3position = 0;
                         FB.inventorySlot3 = -1;
-                        ga.thisItemId = 0;
+                        slot.thisItemId = 0;
                     }
-                    if (ga.thisItemId == 4)
+                    if (slot.thisItemId == 4)
                     {
                         FB.inventorySlot4position = 0;
                         FB.inventorySlot4 = -1;
-                        ga.thisItemId = 0;
+                        slot.thisItemId = 0;
                     }
-                    if (ga.thisItemId == 5)
+                    if (slot.thisItemId == 5)
                     {
                         FB.inventorySlot5position = 0;
                         FB.inventorySlot5 = -1;
-                        ga.thisItemId = 0;
+                        slot.thisItemId = 0;
                     }
-                    if (ga.thisItemId == 6)
+                    if (slot.thisItemId == 6)
                     {
                         FB.inventorySlot6position = 0;
                         FB.inventorySlot6 = -1;
-                        ga.thisItemId = 0;
+                        slot.thisItemId = 0;
                     }
-                    if (ga.thisItemId == 7)
+                    if (slot.thisItemId == 7)
                     {
                         FB.inventorySlot7position = 0;
                         FB.inventorySlot7 = -1;
-                        ga.thisItemId = 0;
+                        slot.thisItemId = 0;
                     }
-                    if (ga.thisItemId == 8)
+                    if (slot.thisItemId == 8)
                     {
                         FB.inventorySlot8position = 0;
                         FB.inventorySlot8 = -1;
-                        ga.thisItemId = 0;
+                        slot.thisItemId = 0;
                     }
                 }
                 // This check runs after the slot-clearing block in the same tick. Once thisItemId
                 // has been set to 0 there, the item counts as not selected unless
                 // FB.selectedInventory is also 0. It is then hidden in the same tick, and the 150
                 // ms cooldown starts.
-                if ((Game.IsKeyPressed(ga.itemDeleteKey) && !(FB.selectedInventory == ga.thisItemId)) & ga.itemExists)//if you're removing an item while not selecting it, it will get removed after the button is pressed
+                if ((Game.IsKeyPressed(slot.itemDeleteKey) && !(FB.selectedInventory == slot.thisItemId)) & slot.itemExists)//if you're removing an item while not selecting it, it will get removed after the button is pressed
                 {
-                    ga.itemExists = false;
+                    slot.itemExists = false;
                     // The cooldown blocks further key actions for 150 ms. For example, at GameTime
                     // 10000 nothing acts again until GameTime is past 10150.
                     FB.clickInterval = Game.GameTime + 150;
                 }
-                if ((FB.menuCategory == "inventory" && FB.selectedInventory == ga.thisItemId) & ga.itemExists)//if the item is selected
+                if ((FB.menuCategory == "inventory" && FB.selectedInventory == slot.thisItemId) & slot.itemExists)//if the item is selected
                 {
-                    // The handler is created once and kept in gb, so every tick passes the same
+                    // The handler is created once and kept in keyHandler, so every tick passes the same
                     // delegate instance to KeyDown.
-                    ga.dr.KeyDown += gb ?? (gb = new KeyEventHandler(OnKeyDown));
+                    slot.script.KeyDown += keyHandler ?? (keyHandler = new KeyEventHandler(OnKeyDown));
                     // Alpha 0 and size 0x0 make the box invisible. A selected item therefore shows
                     // only its price bar and texts, without the grey background that unselected
                     // items get.
-                    UIContainer itembox = new UIContainer(ga.itemPosition, new Size(0, 0), Color.FromArgb(000, 80, 80, 80));//draws an empty, transparent background
+                    UIContainer itembox = new UIContainer(slot.itemPosition, new Size(0, 0), Color.FromArgb(000, 80, 80, 80));//draws an empty, transparent background
                     itembox.Draw();
                     // The bar is 10 wide and starts 10 left of the box, so it ends exactly at the
                     // box's left edge. Its height of 50 matches the 370x50 background of
@@ -107,11 +114,11 @@ public partial class FB : GTA.Script
                     UIText text = new UIText(itemName, new Point(itembox.Position.X + 120, itembox.Position.Y + 5), 0.8f, Color.FromArgb(255, 255, 255, 255), GTA.Font.ChaletComprimeCologne, false, true, true);
                     text.Draw();
                 }
-                if ((FB.menuCategory == "inventory" && !(FB.selectedInventory == ga.thisItemId)) & ga.itemExists)//if the item is not selected
+                if ((FB.menuCategory == "inventory" && !(FB.selectedInventory == slot.thisItemId)) & slot.itemExists)//if the item is not selected
                 {
                     // Unselected items get an opaque grey (alpha 255) background, 370 wide and 50
                     // high, which is the same height as the price bar.
-                    UIContainer itembox = new UIContainer(ga.itemPosition, new Size(370, 50), Color.FromArgb(255, 80, 80, 80));//draws the background with the size x:370 y:50
+                    UIContainer itembox = new UIContainer(slot.itemPosition, new Size(370, 50), Color.FromArgb(255, 80, 80, 80));//draws the background with the size x:370 y:50
                     itembox.Draw();
                     UIContainer itemrarity = new UIContainer(new Point(itembox.Position.X - 10, itembox.Position.Y), new Size(10, 50), itemPrice);//draws the rarity box left of the item box, in the color of the value
                     itemrarity.Draw();
@@ -133,11 +140,11 @@ public partial class FB : GTA.Script
             // to KeyDown while the item is selected.
             if (e.KeyCode == Keys.Return && FB.menuCategory == "inventory" && FB.clickInterval < Game.GameTime)
             {
-                if (ga.itemExists) FB.skin = skinName;
+                if (slot.itemExists) FB.skin = skinName;
             }
             // At least one item must be counted in the inventory, so deleting does nothing on an
             // empty inventory. The 150 ms cooldown also applies.
-            if (e.KeyCode == ga.itemDeleteKey && FB.itemsInInventory >= 1 && FB.clickInterval < Game.GameTime)
+            if (e.KeyCode == slot.itemDeleteKey && FB.itemsInInventory >= 1 && FB.clickInterval < Game.GameTime)
             {
                 FB.clickInterval = Game.GameTime + 150;
                 // The counters are reset to their empty state: no items, nothing selected, and all
@@ -149,7 +156,7 @@ public partial class FB : GTA.Script
                 FB.emptySlotsInInventory = 8;
                 // The saved slots are emptied with the count, as the data file stores them.
                 FB.EmptySavedInventorySlots();
-                ga.itemExists = false;
+                slot.itemExists = false;
             }
         }
     }
@@ -160,7 +167,7 @@ public partial class FB : GTA.Script
         public Color itemPrice;
         public string typeName;
         public string itemName;
-        public FB.b slot;
+        public FB.InventoryRow slot;
         public KeyEventHandler keyHandler;
 
         /// <summary>
@@ -170,7 +177,7 @@ public partial class FB : GTA.Script
         internal void OnTick(object sender, EventArgs e)
         {
             // Only the selected row keeps its handler on KeyDown: the block below adds it back.
-            slot.dr.KeyDown -= keyHandler;
+            slot.script.KeyDown -= keyHandler;
             if (FB.menuCategory == "inventory")//if you select the inventory
             {
                 // Only the selected, existing item clears its slot, and only while the delete key
@@ -239,7 +246,7 @@ public partial class FB : GTA.Script
                 if ((FB.menuCategory == "inventory" && FB.selectedInventory == slot.thisItemId) & slot.itemExists)//if the item is selected
                 {
                     // keyHandler is created once and then reused for every later subscription.
-                    slot.dr.KeyDown += keyHandler ?? (keyHandler = new KeyEventHandler(OnKeyDown));
+                    slot.script.KeyDown += keyHandler ?? (keyHandler = new KeyEventHandler(OnKeyDown));
                     // This transparent 0x0 box only serves as the anchor point for the bar and the
                     // texts of the selected item.
                     UIContainer itembox = new UIContainer(slot.itemPosition, new Size(0, 0), Color.FromArgb(000, 80, 80, 80));//draws an empty, transparent background
@@ -298,7 +305,7 @@ public partial class FB : GTA.Script
         public Color itemPrice;
         public string typeName;
         public string itemName;
-        public FB.b slot;
+        public FB.InventoryRow slot;
         public KeyEventHandler keyHandler;
 
         /// <summary>
@@ -308,7 +315,7 @@ public partial class FB : GTA.Script
         internal void OnTick(object sender, EventArgs e)
         {
             // Only the selected row keeps its handler on KeyDown: the block below adds it back.
-            slot.dr.KeyDown -= keyHandler;
+            slot.script.KeyDown -= keyHandler;
             if (FB.menuCategory == "inventory")//if you select the inventory
             {
                 if (slot.itemExists && FB.selectedInventory == slot.thisItemId && Game.IsKeyPressed(slot.itemDeleteKey) && FB.clickInterval < Game.GameTime)//if the item is selected and the delete key is pressed, its slot will be empty
@@ -374,7 +381,7 @@ public partial class FB : GTA.Script
                 if ((FB.menuCategory == "inventory" && FB.selectedInventory == slot.thisItemId) & slot.itemExists)//if the item is selected
                 {
                     // The same delegate is created once and reused.
-                    slot.dr.KeyDown += keyHandler ?? (keyHandler = new KeyEventHandler(OnKeyDown));
+                    slot.script.KeyDown += keyHandler ?? (keyHandler = new KeyEventHandler(OnKeyDown));
                     // This invisible anchor means the selected item shows no grey background.
                     UIContainer itembox = new UIContainer(slot.itemPosition, new Size(0, 0), Color.FromArgb(000, 80, 80, 80));//draws an empty, transparent background
                     itembox.Draw();
@@ -431,7 +438,7 @@ public partial class FB : GTA.Script
         public Color itemPrice;
         public string typeName;
         public string itemName;
-        public FB.b slot;
+        public FB.InventoryRow slot;
         public KeyEventHandler keyHandler;
 
         /// <summary>
@@ -440,7 +447,7 @@ public partial class FB : GTA.Script
         internal void OnTick(object sender, EventArgs e)
         {
             // Only the selected row keeps its handler on KeyDown: the block below adds it back.
-            slot.dr.KeyDown -= keyHandler;
+            slot.script.KeyDown -= keyHandler;
             if (FB.menuCategory == "inventory")//if you select the inventory
             {
                 if (slot.itemExists && FB.selectedInventory == slot.thisItemId && Game.IsKeyPressed(slot.itemDeleteKey) && FB.clickInterval < Game.GameTime)//if the item is selected and the delete key is pressed, its slot will be empty
@@ -505,7 +512,7 @@ public partial class FB : GTA.Script
                 if ((FB.menuCategory == "inventory" && FB.selectedInventory == slot.thisItemId) & slot.itemExists)//if the item is selected
                 {
                     // The delegate is created once and reused.
-                    slot.dr.KeyDown += keyHandler ?? (keyHandler = new KeyEventHandler(OnKeyDown));
+                    slot.script.KeyDown += keyHandler ?? (keyHandler = new KeyEventHandler(OnKeyDown));
                     // This is an invisible anchor with no background for the selected item.
                     UIContainer itembox = new UIContainer(slot.itemPosition, new Size(0, 0), Color.FromArgb(000, 80, 80, 80));//draws an empty, transparent background
                     itembox.Draw();
@@ -561,7 +568,7 @@ public partial class FB : GTA.Script
         public Color itemPrice;
         public string typeName;
         public string itemName;
-        public FB.b slot;
+        public FB.InventoryRow slot;
         public KeyEventHandler keyHandler;
 
         /// <summary>
@@ -570,7 +577,7 @@ public partial class FB : GTA.Script
         internal void OnTick(object sender, EventArgs e)
         {
             // Only the selected row keeps its handler on KeyDown: the block below adds it back.
-            slot.dr.KeyDown -= keyHandler;
+            slot.script.KeyDown -= keyHandler;
             if (FB.menuCategory == "inventory")//if you select the inventory
             {
                 if (slot.itemExists && FB.selectedInventory == slot.thisItemId && Game.IsKeyPressed(slot.itemDeleteKey) && FB.clickInterval < Game.GameTime)//if the item is selected and the delete key is pressed, its slot will be empty
@@ -635,7 +642,7 @@ public partial class FB : GTA.Script
                 if ((FB.menuCategory == "inventory" && FB.selectedInventory == slot.thisItemId) & slot.itemExists)//if the item is selected
                 {
                     // The delegate is created once and reused.
-                    slot.dr.KeyDown += keyHandler ?? (keyHandler = new KeyEventHandler(OnKeyDown));
+                    slot.script.KeyDown += keyHandler ?? (keyHandler = new KeyEventHandler(OnKeyDown));
                     // This is an invisible anchor with no background for the selected item.
                     UIContainer itembox = new UIContainer(slot.itemPosition, new Size(0, 0), Color.FromArgb(000, 80, 80, 80));//draws an empty, transparent background
                     itembox.Draw();
@@ -683,22 +690,5 @@ public partial class FB : GTA.Script
                 slot.itemExists = false;
             }
         }
-    }
-
-    private sealed partial class q
-    {
-        /// <summary>
-        /// These are the display and equip data for one item: skinName is written to FB.skin on
-        /// Enter, itemPrice colours the bar, and typeName and itemName are drawn as text.
-        /// </summary>
-        public string skinName;
-        public Color itemPrice;
-        public string typeName;
-        public string itemName;
-        public FB.b fg;
-        /// <summary>
-        /// This holds the handler created on first selection, so that it is created only once.
-        /// </summary>
-        public KeyEventHandler fh;
     }
 }

@@ -9,78 +9,85 @@ using Control = GTA.Control;
 
 public partial class FB : Script
 {
-    private sealed partial class c
+    private sealed class ItemSlotHandler1
     {
-        internal void OnTick(object o, EventArgs k)
+        public string skinName;
+        public Color itemPrice;
+        public string typeName;
+        public string itemName;
+        public InventoryRow item;
+        public KeyEventHandler keyDownHandler;
+
+        internal void OnTick(object sender, EventArgs e)
         {
             // Only the selected row keeps its handler on KeyDown: the block below adds it back.
-            ds.dr.KeyDown -= dt;
+            item.script.KeyDown -= keyDownHandler;
             if (menuCategory == "inventory")
             {
                 // Deleting the selected slot needs four conditions at once: the entry is shown, it
                 // is the selected one, the delete key is held, and the 150 ms wait since the last
                 // accepted press has run out.
-                if (ds.itemExists && selectedInventory == ds.thisItemId && Game.IsKeyPressed(ds.itemDeleteKey) && clickInterval < Game.GameTime)
+                if (item.itemExists && selectedInventory == item.thisItemId && Game.IsKeyPressed(item.itemDeleteKey) && clickInterval < Game.GameTime)
                 {
                     // Each branch frees one numbered slot by setting its position to 0 and its
                     // content to -1, then sets thisItemId to 0. That zero makes every later test
                     // in this chain fail, so one press clears at most one slot. Ids outside 1 to 8
                     // match no branch and change nothing.
-                    if (ds.thisItemId == 1)
+                    if (item.thisItemId == 1)
                     {
                         inventorySlot1position = 0;
                         inventorySlot1 = -1;
-                        ds.thisItemId = 0;
+                        item.thisItemId = 0;
                     }
-                    if (ds.thisItemId == 2)
+                    if (item.thisItemId == 2)
                     {
                         inventorySlot2position = 0;
                         inventorySlot2 = -1;
-                        ds.thisItemId = 0;
+                        item.thisItemId = 0;
                     }
-                    if (ds.thisItemId == 3)
+                    if (item.thisItemId == 3)
                     {
                         inventorySlot3position = 0;
                         inventorySlot3 = -1;
-                        ds.thisItemId = 0;
+                        item.thisItemId = 0;
                     }
-                    if (ds.thisItemId == 4)
+                    if (item.thisItemId == 4)
                     {
                         inventorySlot4position = 0;
                         inventorySlot4 = -1;
-                        ds.thisItemId = 0;
+                        item.thisItemId = 0;
                     }
-                    if (ds.thisItemId == 5)
+                    if (item.thisItemId == 5)
                     {
                         inventorySlot5position = 0;
                         inventorySlot5 = -1;
-                        ds.thisItemId = 0;
+                        item.thisItemId = 0;
                     }
-                    if (ds.thisItemId == 6)
+                    if (item.thisItemId == 6)
                     {
                         inventorySlot6position = 0;
                         inventorySlot6 = -1;
-                        ds.thisItemId = 0;
+                        item.thisItemId = 0;
                     }
-                    if (ds.thisItemId == 7)
+                    if (item.thisItemId == 7)
                     {
                         inventorySlot7position = 0;
                         inventorySlot7 = -1;
-                        ds.thisItemId = 0;
+                        item.thisItemId = 0;
                     }
-                    if (ds.thisItemId == 8)
+                    if (item.thisItemId == 8)
                     {
                         inventorySlot8position = 0;
                         inventorySlot8 = -1;
-                        ds.thisItemId = 0;
+                        item.thisItemId = 0;
                     }
                 }
                 // This runs after the block above. If that block just set thisItemId to 0, this
                 // test now compares selectedInventory with 0. So in the same tick the entry is
                 // hidden unless selectedInventory is also 0.
-                if (Game.IsKeyPressed(ds.itemDeleteKey) && selectedInventory != ds.thisItemId && ds.itemExists)
+                if (Game.IsKeyPressed(item.itemDeleteKey) && selectedInventory != item.thisItemId && item.itemExists)
                 {
-                    ds.itemExists = false;
+                    item.itemExists = false;
                     // GameTime counts milliseconds. A press accepted at 10000 blocks further
                     // presses until GameTime passes 10150, so a held key is not read again on
                     // every tick.
@@ -92,13 +99,14 @@ public partial class FB : Script
                 // The selected entry is drawn with a zero-size, fully transparent background. Only
                 // the colour stripe and the two texts show, which sets it apart from the solid
                 // 370x50 grey boxes of unselected entries.
-                if ((menuCategory == "inventory" && selectedInventory == ds.thisItemId) && ds.itemExists)
+                if ((menuCategory == "inventory" && selectedInventory == item.thisItemId) && item.itemExists)
                 {
-                    // The handler is built once and kept in dt, so the same delegate is reused.
+                    // The handler is built once and kept in keyDownHandler, so the same delegate is
+                    // reused.
                     // The subscription itself runs on every tick that this slot is selected and
                     // drawn.
-                    ds.dr.KeyDown += dt ?? (dt = new KeyEventHandler(OnKeyDown));
-                    UIContainer inventoryItemSlot = new UIContainer(ds.itemPosition, new Size(0, 0), Color.FromArgb(0, 80, 80, 80));
+                    item.script.KeyDown += keyDownHandler ?? (keyDownHandler = new KeyEventHandler(OnKeyDown));
+                    UIContainer inventoryItemSlot = new UIContainer(item.itemPosition, new Size(0, 0), Color.FromArgb(0, 80, 80, 80));
                     inventoryItemSlot.Draw();
 
                     // The stripe is 10 px wide and sits just left of the box. For a box at X = 100
@@ -117,9 +125,9 @@ public partial class FB : Script
                 // Unselected entries that still exist get the full 370x50 opaque grey background
                 // with the same stripe and text offsets. Only one of the two drawing blocks can
                 // run, because selectedInventory either equals thisItemId or it does not.
-                if (menuCategory == "inventory" && selectedInventory != ds.thisItemId && ds.itemExists)
+                if (menuCategory == "inventory" && selectedInventory != item.thisItemId && item.itemExists)
                 {
-                    UIContainer inventoryItemSlot = new UIContainer(ds.itemPosition, new Size(370, 50), Color.FromArgb(255, 80, 80, 80));
+                    UIContainer inventoryItemSlot = new UIContainer(item.itemPosition, new Size(370, 50), Color.FromArgb(255, 80, 80, 80));
                     inventoryItemSlot.Draw();
 
                     UIContainer itemColorContainer = new UIContainer(new Point(inventoryItemSlot.Position.X - 10, inventoryItemSlot.Position.Y), new Size(10, 50), itemPrice);
@@ -135,24 +143,24 @@ public partial class FB : Script
         }
 
         /// <summary>
-        /// Runs only for slots whose handler was attached through dr.KeyDown on a tick while that
+        /// Runs only for slots whose handler was attached through script.KeyDown on a tick while that
         /// slot was selected. It reads the shared menu state when the key event arrives, not state
         /// saved at subscription time.
         /// </summary>
-        internal void OnKeyDown(object l, KeyEventArgs r)
+        internal void OnKeyDown(object sender, KeyEventArgs e)
         {
             // Return uses the same 150 ms window as delete but does not restart it, so repeated
             // Return presses within the window are all accepted.
-            if (r.KeyCode == Keys.Return && menuCategory == "inventory" && clickInterval < Game.GameTime)
+            if (e.KeyCode == Keys.Return && menuCategory == "inventory" && clickInterval < Game.GameTime)
             {
                 // Wearing is skipped once itemExists is false, so a freed or hidden entry can no
                 // longer set skin.
-                if (ds.itemExists)
+                if (item.itemExists)
                     skin = skinName;
             }
             // Delete here needs at least one item counted. With an empty inventory the key does
             // nothing in this handler.
-            if (r.KeyCode == ds.itemDeleteKey && itemsInInventory >= 1 && clickInterval < Game.GameTime)
+            if (e.KeyCode == item.itemDeleteKey && itemsInInventory >= 1 && clickInterval < Game.GameTime)
             {
                 if (itemsInInventory >= 1)
                 {
@@ -166,16 +174,15 @@ public partial class FB : Script
                     emptySlotsInInventory = 8;
                     // The saved slots are emptied with the count, as the data file stores them.
                     EmptySavedInventorySlots();
-                    ds.itemExists = false;
+                    item.itemExists = false;
                 }
             }
         }
     }
 
     /// <summary>
-    /// ItemSlotHandler2 does the same work as c, but its fields have readable names. item plays the
-    /// role of ds and keyDownHandler the role of dt. Every rule commented in c applies here
-    /// unchanged.
+    /// ItemSlotHandler2 does the same work as ItemSlotHandler1. Every rule commented in
+    /// ItemSlotHandler1 applies here unchanged.
     /// </summary>
     private sealed class ItemSlotHandler2
     {
@@ -183,17 +190,17 @@ public partial class FB : Script
         public Color itemPrice;
         public string typeName;
         public string itemName;
-        public b item;
+        public InventoryRow item;
         public KeyEventHandler keyDownHandler;
 
-        internal void OnTick(object o, EventArgs k)
+        internal void OnTick(object sender, EventArgs e)
         {
             // Only the selected row keeps its handler on KeyDown: the block below adds it back.
-            item.dr.KeyDown -= keyDownHandler;
+            item.script.KeyDown -= keyDownHandler;
             if (menuCategory == "inventory")
             {
-                // Same one-press, one-slot clear as in c. Setting item.thisItemId to 0 stops the
-                // rest of the chain.
+                // Same one-press, one-slot clear as in ItemSlotHandler1. Setting item.thisItemId to 0
+                // stops the rest of the chain.
                 if (item.itemExists && selectedInventory == item.thisItemId && Game.IsKeyPressed(item.itemDeleteKey) && clickInterval < Game.GameTime)
                 {
                     if (item.thisItemId == 1)
@@ -245,8 +252,8 @@ public partial class FB : Script
                         item.thisItemId = 0;
                     }
                 }
-                // As in c, this compares against the possibly just-zeroed thisItemId, so a freed
-                // slot is usually hidden in the same tick.
+                // As in ItemSlotHandler1, this compares against the possibly just-zeroed thisItemId, so
+                // a freed slot is usually hidden in the same tick.
                 if (Game.IsKeyPressed(item.itemDeleteKey) && selectedInventory != item.thisItemId && item.itemExists)
                 {
                     item.itemExists = false;
@@ -260,7 +267,7 @@ public partial class FB : Script
                 if ((menuCategory == "inventory" && selectedInventory == item.thisItemId) && item.itemExists)
                 {
                     // The delegate is cached in keyDownHandler on first use and reused after that.
-                    item.dr.KeyDown += keyDownHandler ?? (keyDownHandler = new KeyEventHandler(OnKeyDown));
+                    item.script.KeyDown += keyDownHandler ?? (keyDownHandler = new KeyEventHandler(OnKeyDown));
                     UIContainer inventoryItemSlot = new UIContainer(item.itemPosition, new Size(0, 0), Color.FromArgb(0, 80, 80, 80));
                     inventoryItemSlot.Draw();
 
@@ -290,20 +297,20 @@ public partial class FB : Script
             }
         }
 
-        internal void OnKeyDown(object l, KeyEventArgs r)
+        internal void OnKeyDown(object sender, KeyEventArgs e)
         {
             // Return sets skin to this handler's skinName, but only while this entry exists.
-            if (r.KeyCode == Keys.Return && menuCategory == "inventory" && clickInterval < Game.GameTime)
+            if (e.KeyCode == Keys.Return && menuCategory == "inventory" && clickInterval < Game.GameTime)
             {
                 if (item.itemExists)
                     skin = skinName;
             }
-            if (r.KeyCode == item.itemDeleteKey && itemsInInventory >= 1 && clickInterval < Game.GameTime)
+            if (e.KeyCode == item.itemDeleteKey && itemsInInventory >= 1 && clickInterval < Game.GameTime)
             {
                 if (itemsInInventory >= 1)
                 {
                     // This resets the whole inventory counts and marks all 8 slots empty, the same
-                    // as in c.
+                    // as in ItemSlotHandler1.
                     clickInterval = Game.GameTime + 150;
                     itemsInInventory = 0;
                     selectedInventory = 0;
@@ -319,7 +326,7 @@ public partial class FB : Script
 
     /// <summary>
     /// ItemSlotHandler3 is the same slot handler again, with its own skin, colour, texts and item.
-    /// Keep it in step with c and the other numbered handlers.
+    /// Keep it in step with ItemSlotHandler1 and the other numbered handlers.
     /// </summary>
     private sealed class ItemSlotHandler3
     {
@@ -327,13 +334,13 @@ public partial class FB : Script
         public Color itemPrice;
         public string typeName;
         public string itemName;
-        public b item;
+        public InventoryRow item;
         public KeyEventHandler keyDownHandler;
 
-        internal void OnTick(object o, EventArgs k)
+        internal void OnTick(object sender, EventArgs e)
         {
             // Only the selected row keeps its handler on KeyDown: the block below adds it back.
-            item.dr.KeyDown -= keyDownHandler;
+            item.script.KeyDown -= keyDownHandler;
             if (menuCategory == "inventory")
             {
                 // One press frees at most one slot, because thisItemId is zeroed inside the
@@ -402,7 +409,7 @@ public partial class FB : Script
                 {
                     // This handler instance is subscribed through its cached keyDownHandler while
                     // its slot is selected.
-                    item.dr.KeyDown += keyDownHandler ?? (keyDownHandler = new KeyEventHandler(OnKeyDown));
+                    item.script.KeyDown += keyDownHandler ?? (keyDownHandler = new KeyEventHandler(OnKeyDown));
                     UIContainer inventoryItemSlot = new UIContainer(item.itemPosition, new Size(0, 0), Color.FromArgb(0, 80, 80, 80));
                     inventoryItemSlot.Draw();
 
@@ -432,14 +439,14 @@ public partial class FB : Script
             }
         }
 
-        internal void OnKeyDown(object l, KeyEventArgs r)
+        internal void OnKeyDown(object sender, KeyEventArgs e)
         {
-            if (r.KeyCode == Keys.Return && menuCategory == "inventory" && clickInterval < Game.GameTime)
+            if (e.KeyCode == Keys.Return && menuCategory == "inventory" && clickInterval < Game.GameTime)
             {
                 if (item.itemExists)
                     skin = skinName;
             }
-            if (r.KeyCode == item.itemDeleteKey && itemsInInventory >= 1 && clickInterval < Game.GameTime)
+            if (e.KeyCode == item.itemDeleteKey && itemsInInventory >= 1 && clickInterval < Game.GameTime)
             {
                 if (itemsInInventory >= 1)
                 {
@@ -468,13 +475,13 @@ public partial class FB : Script
         public Color itemPrice;
         public string typeName;
         public string itemName;
-        public b item;
+        public InventoryRow item;
         public KeyEventHandler keyDownHandler;
 
-        internal void OnTick(object o, EventArgs k)
+        internal void OnTick(object sender, EventArgs e)
         {
             // Only the selected row keeps its handler on KeyDown: the block below adds it back.
-            item.dr.KeyDown -= keyDownHandler;
+            item.script.KeyDown -= keyDownHandler;
             if (menuCategory == "inventory")
             {
                 // As in the other handlers, slot ids 1 to 8 map to inventorySlot1 to
@@ -541,7 +548,7 @@ public partial class FB : Script
                 if ((menuCategory == "inventory" && selectedInventory == item.thisItemId) && item.itemExists)
                 {
                     // Same cached-delegate subscription as the other handlers.
-                    item.dr.KeyDown += keyDownHandler ?? (keyDownHandler = new KeyEventHandler(OnKeyDown));
+                    item.script.KeyDown += keyDownHandler ?? (keyDownHandler = new KeyEventHandler(OnKeyDown));
                     UIContainer inventoryItemSlot = new UIContainer(item.itemPosition, new Size(0, 0), Color.FromArgb(0, 80, 80, 80));
                     inventoryItemSlot.Draw();
 
@@ -571,14 +578,14 @@ public partial class FB : Script
             }
         }
 
-        internal void OnKeyDown(object l, KeyEventArgs r)
+        internal void OnKeyDown(object sender, KeyEventArgs e)
         {
-            if (r.KeyCode == Keys.Return && menuCategory == "inventory" && clickInterval < Game.GameTime)
+            if (e.KeyCode == Keys.Return && menuCategory == "inventory" && clickInterval < Game.GameTime)
             {
                 if (item.itemExists)
                     skin = skinName;
             }
-            if (r.KeyCode == item.itemDeleteKey && itemsInInventory >= 1 && clickInterval < Game.GameTime)
+            if (e.KeyCode == item.itemDeleteKey && itemsInInventory >= 1 && clickInterval < Game.GameTime)
             {
                 if (itemsInInventory >= 1)
                 {
@@ -605,13 +612,13 @@ public partial class FB : Script
         public Color itemPrice;
         public string typeName;
         public string itemName;
-        public b item;
+        public InventoryRow item;
         public KeyEventHandler keyDownHandler;
 
-        internal void OnTick(object o, EventArgs k)
+        internal void OnTick(object sender, EventArgs e)
         {
             // Only the selected row keeps its handler on KeyDown: the block below adds it back.
-            item.dr.KeyDown -= keyDownHandler;
+            item.script.KeyDown -= keyDownHandler;
             if (menuCategory == "inventory")
             {
                 // Only the selected, existing entry can be freed here, and only once per 150 ms
@@ -678,7 +685,7 @@ public partial class FB : Script
                 if ((menuCategory == "inventory" && selectedInventory == item.thisItemId) && item.itemExists)
                 {
                     // Same cached-delegate subscription as the other handlers.
-                    item.dr.KeyDown += keyDownHandler ?? (keyDownHandler = new KeyEventHandler(OnKeyDown));
+                    item.script.KeyDown += keyDownHandler ?? (keyDownHandler = new KeyEventHandler(OnKeyDown));
                     UIContainer inventoryItemSlot = new UIContainer(item.itemPosition, new Size(0, 0), Color.FromArgb(0, 80, 80, 80));
                     inventoryItemSlot.Draw();
 
@@ -708,14 +715,14 @@ public partial class FB : Script
             }
         }
 
-        internal void OnKeyDown(object l, KeyEventArgs r)
+        internal void OnKeyDown(object sender, KeyEventArgs e)
         {
-            if (r.KeyCode == Keys.Return && menuCategory == "inventory" && clickInterval < Game.GameTime)
+            if (e.KeyCode == Keys.Return && menuCategory == "inventory" && clickInterval < Game.GameTime)
             {
                 if (item.itemExists)
                     skin = skinName;
             }
-            if (r.KeyCode == item.itemDeleteKey && itemsInInventory >= 1 && clickInterval < Game.GameTime)
+            if (e.KeyCode == item.itemDeleteKey && itemsInInventory >= 1 && clickInterval < Game.GameTime)
             {
                 if (itemsInInventory >= 1)
                 {
@@ -731,19 +738,5 @@ public partial class FB : Script
                 }
             }
         }
-    }
-
-    private sealed partial class c
-    {
-        /// <summary>
-        /// These fields have the same types as skinName, itemPrice, typeName, itemName, item and
-        /// keyDownHandler in the numbered handlers.
-        /// </summary>
-        public string skinName;
-        public Color itemPrice;
-        public string typeName;
-        public string itemName;
-        public b ds;
-        public KeyEventHandler dt;
     }
 }
