@@ -225,10 +225,10 @@ public partial class FB : Script
                 // drawn at +200 and the text at +235, both centred.
                 UIContainer slContainer = new UIContainer(new Point(UI.WIDTH / 2 - 250, UI.HEIGHT / 2 + 190), new Size(500, 90), Color.FromArgb(200, 0, 0, 0));
                 slContainer.Draw();
-                UIElement SlRemoved = new UIText(title, new Point(UI.WIDTH / 2, UI.HEIGHT / 2 + 200), 0.8f, titleColor, GTA.Font.ChaletComprimeCologne, true, true, true);
-                SlRemoved.Draw();
-                UIElement SlsRemoved = new UIText(text, new Point(UI.WIDTH / 2, UI.HEIGHT / 2 + 235), 0.6f, Color.White, GTA.Font.ChaletComprimeCologne, true, true, true);
-                SlsRemoved.Draw();
+                UIElement titleElement = new UIText(title, new Point(UI.WIDTH / 2, UI.HEIGHT / 2 + 200), 0.8f, titleColor, GTA.Font.ChaletComprimeCologne, true, true, true);
+                titleElement.Draw();
+                UIElement textElement = new UIText(text, new Point(UI.WIDTH / 2, UI.HEIGHT / 2 + 235), 0.6f, Color.White, GTA.Font.ChaletComprimeCologne, true, true, true);
+                textElement.Draw();
             }
             else
             {

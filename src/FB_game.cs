@@ -62,7 +62,7 @@ public class FB_game : Script
 
 
     public static long planePositionCheckTimer = Game.GameTime + 500;
-    public static bool planePositionCheched = false;
+    public static bool planePositionChecked = false;
     public static bool enablePlane = false;
     public static bool planeCreated = false;
     public static Vehicle parachutePlane = null;
@@ -562,7 +562,7 @@ public class FB_game : Script
             explosionCount = 0;
 
             planePositionCheckTimer = Game.GameTime + 500;
-            planePositionCheched = false;
+            planePositionChecked = false;
 
             isRestored = true;
         }

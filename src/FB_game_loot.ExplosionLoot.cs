@@ -362,7 +362,7 @@ public partial class FB_game_loot : Script
             {
                 // Read by both Tick handlers, so the delete runs at most once even if another tick
                 // arrives before a handler is removed.
-                cz pickUp = new cz { lk = new LootItem { exists = true, lj = new LootSpawn { currentItemNearId = currentItemNearId, li = this } } };
+                GrenadePickUp pickUp = new GrenadePickUp { item = new LootItem { exists = true, spawn = new LootSpawn { currentItemNearId = currentItemNearId, script = this } } };
                 GTA.Prop loot = null;
                 
                 if (customPositionOrSetItToVectorZeroToDisable == Vector3.Zero)
@@ -386,22 +386,22 @@ public partial class FB_game_loot : Script
                 // This counter goes up once per spawned pickup. It comes back down only in the
                 // delete branch below, so it tracks the pickups that are still alive.
                 FB_game.debugLootCount += 1;
-                // cz shows the E prompt and lets the player pick the grenade up.
-                pickUp.lk.loot = loot;
+                // GrenadePickUp shows the E prompt and lets the player pick the grenade up.
+                pickUp.item.loot = loot;
                 Tick += pickUp.handler = pickUp.OnTick;
                 // The handler is declared first and then assigned in the same statement. This lets
                 // the lambda refer to itself and unsubscribe.
                 EventHandler handler = null;
                 Tick += handler = (sender, e) =>
                 {
-                    if (pickUp.lk.exists == true)
+                    if (pickUp.item.exists == true)
                     {
                         // The distance is measured from the pickup's current position, not from
                         // lootPos, so the ground snap above counts.
                         if (loot.Position.DistanceTo(Game.Player.Character.Position) >= distanceAfterLootDelete)// delete loot if far
                         {
                             loot.Delete();
-                            pickUp.lk.exists = false;
+                            pickUp.item.exists = false;
                             // The message depends on the source: a loot-prop spot or a custom
                             // position.
                             if (customPositionOrSetItToVectorZeroToDisable == Vector3.Zero)
@@ -423,7 +423,7 @@ public partial class FB_game_loot : Script
                     }
                     else
                     {
-                        // Picked up: cz has already deleted the grenade and removed its handler.
+                        // Picked up: GrenadePickUp has already deleted the grenade and removed its handler.
                         Tick -= handler;
                     }
                 };

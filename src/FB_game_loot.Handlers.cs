@@ -4,46 +4,46 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 public partial class FB_game_loot : Script {
-    private sealed partial class cz {
+    private sealed partial class GrenadePickUp {
         internal void OnTick(System.Object sender, System.EventArgs e){
             // Only one loot item can own the prompt at a time: an item claims
             // FB_game.currentNearLootId only while it is 0, and only the claiming item clears it
             // once the player moves past 2.5 units.
-            if (FB_game.currentNearLootId == 0 && lk.loot != null && Game.Player.Character.Position.DistanceTo(lk.loot.Position) <= 2.5f && lk.exists) {
-                FB_game.currentNearLootId = lk.lj.currentItemNearId;
+            if (FB_game.currentNearLootId == 0 && item.loot != null && Game.Player.Character.Position.DistanceTo(item.loot.Position) <= 2.5f && item.exists) {
+                FB_game.currentNearLootId = item.spawn.currentItemNearId;
 
-            } else if (FB_game.currentNearLootId == lk.lj.currentItemNearId && lk.loot != null && Game.Player.Character.Position.DistanceTo(lk.loot.Position) > 2.5f && lk.exists) {
+            } else if (FB_game.currentNearLootId == item.spawn.currentItemNearId && item.loot != null && Game.Player.Character.Position.DistanceTo(item.loot.Position) > 2.5f && item.exists) {
                 FB_game.currentNearLootId = 0;
 
             }
 
             // An exact heading of 0 is read as "not yet set", so each item gets one random
             // rotation from 0 to 360; an item that happens to draw 0 is re-rolled on a later tick.
-            if (lk.loot != null && lk.loot.Heading == 0) {
-                lk.loot.Heading = Function.Call<float>(Hash.GET_RANDOM_FLOAT_IN_RANGE, 0f, 360f);
+            if (item.loot != null && item.loot.Heading == 0) {
+                item.loot.Heading = Function.Call<float>(Hash.GET_RANDOM_FLOAT_IN_RANGE, 0f, 360f);
 
             }
 
-            if (lk.loot != null && Game.Player.Character.Position.DistanceTo(lk.loot.Position) <= 2.5f && lk.exists && FB_game.currentNearLootId == lk.lj.currentItemNearId) {
-                UIText uIText_2 = new UIText("E", new Point((UI.WIDTH / 2) + 15, UI.HEIGHT / 2), 0.6f, Color.White, GTA.Font.ChaletComprimeCologne, centered: true, shadow: true, outline: true);
-                uIText_2.Draw();
+            if (item.loot != null && Game.Player.Character.Position.DistanceTo(item.loot.Position) <= 2.5f && item.exists && FB_game.currentNearLootId == item.spawn.currentItemNearId) {
+                UIText keyText = new UIText("E", new Point((UI.WIDTH / 2) + 15, UI.HEIGHT / 2), 0.6f, Color.White, GTA.Font.ChaletComprimeCologne, centered: true, shadow: true, outline: true);
+                keyText.Draw();
 
                 FB_game.isPlayerInLooting = true;
-                FB_game.isPlayerInLootingPosition = lk.loot.Position;
+                FB_game.isPlayerInLootingPosition = item.loot.Position;
 
                 string pickUpItem = "PICK UP GRENADE";
                 if (FB.modLanguage == "russian") pickUpItem = "ПОДОБРАТЬ ГРАНАТУ";
-                UIText uIText_3 = new UIText(pickUpItem, new Point((UI.WIDTH / 2) + 35, UI.HEIGHT / 2), 0.6f, Color.White, GTA.Font.ChaletComprimeCologne, centered: false, shadow: true, outline: true);
-                uIText_3.Draw();
+                UIText pickUpText = new UIText(pickUpItem, new Point((UI.WIDTH / 2) + 35, UI.HEIGHT / 2), 0.6f, Color.White, GTA.Font.ChaletComprimeCologne, centered: false, shadow: true, outline: true);
+                pickUpText.Draw();
 
-                UIContainer uIContainer_2 = new UIContainer(new Point(UI.WIDTH / 2, UI.HEIGHT / 2), new Size(30, 30), Color.FromArgb(200, 0, 0, 0));
-                uIContainer_2.Draw();
-                UIContainer uIContainer_3 = new UIContainer(new Point((UI.WIDTH / 2) + 30, UI.HEIGHT / 2), new Size(200, 30), Color.FromArgb(200, 25, 25, 25));
-                uIContainer_3.Draw();
+                UIContainer keyContainer = new UIContainer(new Point(UI.WIDTH / 2, UI.HEIGHT / 2), new Size(30, 30), Color.FromArgb(200, 0, 0, 0));
+                keyContainer.Draw();
+                UIContainer textContainer = new UIContainer(new Point((UI.WIDTH / 2) + 30, UI.HEIGHT / 2), new Size(200, 30), Color.FromArgb(200, 25, 25, 25));
+                textContainer.Draw();
 
                 // Game.GameTime is in milliseconds, so after a pickup the next one is refused for
                 // 250 ms; this keeps a held E from taking several loot items.
-                if (Game.IsKeyPressed(Keys.E) && lk.exists && FB_game.pickUpLootInterval < Game.GameTime) {
+                if (Game.IsKeyPressed(Keys.E) && item.exists && FB_game.pickUpLootInterval < Game.GameTime) {
                     // Both the English and Russian names count as a grenade, so switching language
                     // keeps the stack; any other held explosive is replaced and the count resets
                     // to 1.
@@ -59,35 +59,35 @@ public partial class FB_game_loot : Script {
                     
                     FB_game.selectedWeapon = 4;
                     Game.Player.Character.Weapons.Give(WeaponHash.Grenade, 1, equipNow: false, isAmmoLoaded: false);
-                    lk.loot.Delete();
+                    item.loot.Delete();
                     FB_game.debugLootCount -= 1;
 
                     FB_game.debugLootDeleteReason = "LOOT PICK UPED";
                     FB_game.currentNearLootId = 0;
                     FB_game.pickUpLootInterval = Game.GameTime + 250;
 
-                    lk.exists = false;
+                    item.exists = false;
                     // Unsubscribing stops this item's tick work once the entity is deleted; the
                     // return skips the distance check below, which would delete it a second time.
-                    lk.lj.li.Tick -= handler;
+                    item.spawn.script.Tick -= handler;
                     return;
                 }
             }
 
-            if (lk.loot != null && lk.loot.Position.DistanceTo(Game.Player.Character.Position) >= FB_game.deleteLootDistance && lk.exists) {
-                lk.loot.Delete();
+            if (item.loot != null && item.loot.Position.DistanceTo(Game.Player.Character.Position) >= FB_game.deleteLootDistance && item.exists) {
+                item.loot.Delete();
                 FB_game.debugLootCount -= 1;
 
                 FB_game.debugLootDeleteReason = "TOO LONG DISTANCE FROM LOOT POSITION";
 
-                lk.exists = false;
-                lk.lj.li.Tick -= handler;
+                item.exists = false;
+                item.spawn.script.Tick -= handler;
             }
         }
     }
 
     public static void AddLodIncrease(Entity entity, int endLodDistance) {
-        FB_game_loot gb_loot = new FB_game_loot();
+        FB_game_loot lootScript = new FB_game_loot();
         long timer = 0;
         entity.LodDistance = 1;
         long currentLodDistance = 1;
@@ -104,11 +104,11 @@ public partial class FB_game_loot : Script {
             }
 
             if (currentLodDistance == endLodDistance) {
-                gb_loot.Tick -= handler;
+                lootScript.Tick -= handler;
             }
         };
 
-        gb_loot.Tick += handler;
+        lootScript.Tick += handler;
     }
 
     public static void AddTaskChangeStyle(Ped ped, int attackStyle) {
@@ -129,8 +129,8 @@ public partial class FB_game_loot : Script {
             }
         };
 
-        FB_game_loot gb_loot = new FB_game_loot();
-        gb_loot.Tick += handler;
+        FB_game_loot lootScript = new FB_game_loot();
+        lootScript.Tick += handler;
     }
 }
 
@@ -139,19 +139,19 @@ public partial class FB_game_loot : Script {
     /// One grenade pickup: its Tick handler, the prop and whether it still exists, and the call
     /// of CreateLootExplosion that spawned it.
     /// </summary>
-    private sealed partial class cz {
-        internal LootItem lk;
+    private sealed partial class GrenadePickUp {
+        internal LootItem item;
         internal EventHandler handler;
     }
 
     private sealed class LootItem {
         internal Prop loot;
         internal bool exists;
-        internal LootSpawn lj;
+        internal LootSpawn spawn;
     }
 
     private sealed class LootSpawn {
         internal int currentItemNearId;
-        internal FB_game_loot li;
+        internal FB_game_loot script;
     }
 }

@@ -35,42 +35,42 @@ public partial class FB_game_loot : Script
                 int amount_medical = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 1, 100);
                 int amount_ammo = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 1, 100);
                 int amount_explosion = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 1, 100);
-                int amount_2 = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 6);
-                int amount_3 = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 4);
-                int amount_4 = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 4);
-                int amount_5 = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 3);
+                int amount_ammoCount = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 6);
+                int amount_weaponsCount = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 4);
+                int amount_medicalCount = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 4);
+                int amount_explosionCount = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 3);
 
                 // 70 of the 99 possible rolls pass, so an ammo batch happens about 71% of the
-                // time, then gives 0 to 5 drops from amount_2.
+                // time, then gives 0 to 5 drops from amount_ammoCount.
                 if (amount_ammo >= 30)
                 {
-                    // The cumulative >= checks turn amount_2 into a drop count, so a roll of 3
+                    // The cumulative >= checks turn amount_ammoCount into a drop count, so a roll of 3
                     // passes the first three checks and spawns three ammo drops.
-                    if (amount_2 >= 1)
+                    if (amount_ammoCount >= 1)
                     {
                         CreateLootAmmo(Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 1, 5), Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 10, 100), Vector3.Zero, FB_game.maxLootSpawnDistance + 1.0f);
                     }
-                    if (amount_2 >= 2)
+                    if (amount_ammoCount >= 2)
                     {
                         CreateLootAmmo(Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 1, 5), Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 10, 100), Vector3.Zero, FB_game.maxLootSpawnDistance + 1.0f);
                     }
-                    if (amount_2 >= 3)
+                    if (amount_ammoCount >= 3)
                     {
                         CreateLootAmmo(Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 1, 5), Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 10, 100), Vector3.Zero, FB_game.maxLootSpawnDistance + 1.0f);
                     }
-                    if (amount_2 >= 4)
+                    if (amount_ammoCount >= 4)
                     {
                         CreateLootAmmo(Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 1, 5), Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 10, 100), Vector3.Zero, FB_game.maxLootSpawnDistance + 1.0f);
                     }
-                    if (amount_2 >= 5)
+                    if (amount_ammoCount >= 5)
                     {
                         CreateLootAmmo(Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 1, 5), Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 10, 100), Vector3.Zero, FB_game.maxLootSpawnDistance + 1.0f);
                     }
                 }
-                // 60 of 99 rolls pass, and amount_3 then gives 0 to 3 weapons.
+                // 60 of 99 rolls pass, and amount_weaponsCount then gives 0 to 3 weapons.
                 if (amount_weapons >= 40)
                 {
-                    if (amount_3 >= 1)
+                    if (amount_weaponsCount >= 1)
                     {
                         CreateLootWeapon(Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 1, 20), Vector3.Zero, false, 35.0f);
                         // The roll is 1..4, so each weapon has an even chance of an extra ammo
@@ -81,7 +81,7 @@ public partial class FB_game_loot : Script
                             CreateLootAmmo(Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 1, 5), Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 10, 100), Vector3.Zero, FB_game.maxLootSpawnDistance + 1.0f);
                         }
                     }
-                    if (amount_3 >= 2)
+                    if (amount_weaponsCount >= 2)
                     {
                         CreateLootWeapon(Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 1, 20), Vector3.Zero, false, 35.0f);
                         int chance = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 1, 5);
@@ -90,7 +90,7 @@ public partial class FB_game_loot : Script
                             CreateLootAmmo(Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 1, 5), Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 10, 100), Vector3.Zero, FB_game.maxLootSpawnDistance + 1.0f);
                         }
                     }
-                    if (amount_3 >= 3)
+                    if (amount_weaponsCount >= 3)
                     {
                         CreateLootWeapon(Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 1, 20), Vector3.Zero, false, 35.0f);
                         int chance = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 1, 5);
@@ -100,18 +100,18 @@ public partial class FB_game_loot : Script
                         }
                     }
                 }
-                // 40 of 99 rolls pass, with 0 to 3 medical drops from amount_4.
+                // 40 of 99 rolls pass, with 0 to 3 medical drops from amount_medicalCount.
                 if (amount_medical >= 60)
                 {
-                    if (amount_4 >= 1)
+                    if (amount_medicalCount >= 1)
                     {
                         CreateLootMedical(Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 1, 5), Vector3.Zero, FB_game.maxLootSpawnDistance + 1.0f);
                     }
-                    if (amount_4 >= 2)
+                    if (amount_medicalCount >= 2)
                     {
                         CreateLootMedical(Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 1, 5), Vector3.Zero, FB_game.maxLootSpawnDistance + 1.0f);
                     }
-                    if (amount_4 >= 3)
+                    if (amount_medicalCount >= 3)
                     {
                         CreateLootMedical(Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 1, 5), Vector3.Zero, FB_game.maxLootSpawnDistance + 1.0f);
                     }
@@ -119,17 +119,17 @@ public partial class FB_game_loot : Script
 
                 if (amount_explosion >= 60)
                 {
-                    if (amount_5 >= 1)
+                    if (amount_explosionCount >= 1)
                     {
                         // The range 1..2 always yields 1, so every explosive drop gets the same
                         // first argument.
                         CreateLootExplosion(Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 1, 2), Vector3.Zero, FB_game.maxLootSpawnDistance + 1.0f);
                     }
-                    if (amount_5 >= 2)
+                    if (amount_explosionCount >= 2)
                     {
                         CreateLootExplosion(Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 1, 2), Vector3.Zero, FB_game.maxLootSpawnDistance + 1.0f);
                     }
-                    if (amount_5 >= 3)
+                    if (amount_explosionCount >= 3)
                     {
                         CreateLootExplosion(Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 1, 2), Vector3.Zero, FB_game.maxLootSpawnDistance + 1.0f);
                     }

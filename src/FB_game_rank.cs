@@ -15,9 +15,9 @@ public class FB_game_rank : Script
         KeyDown += OnKeyDown;
     }
     public static bool restartAll;
-    public static long inverval;
-    public static bool event1;
-    public static bool event2;
+    public static long ammoPenaltyInterval;
+    public static bool killPenaltyApplied;
+    public static bool ammoTimerArmed;
     /// <summary>
     /// Runs every tick. Penalties apply only in classic mode with titles on, while the player is on
     /// foot and at most 5 m above ground.
@@ -29,97 +29,97 @@ public class FB_game_rank : Script
         if (restartAll)
         {
             restartAll = false;
-            inverval = 0;
-            event1 = false;
-            event2 = false;
+            ammoPenaltyInterval = 0;
+            killPenaltyApplied = false;
+            ammoTimerArmed = false;
         }
 
         if (FB_game.enablePlayers && Game.Player.Character.CurrentVehicle == null && Game.Player.Character.HeightAboveGround <= 5f && FB.enableTitles && FB_game.selectedGamemode == "classic")
         {
-            // The brackets are checked from lowest title up, and event1 stops after the first
-            // match, so at most one kill penalty applies per reset. Example: title 4 with 7 kills
+            // The brackets are checked from lowest title up, and killPenaltyApplied stops after the
+            // first match, so at most one kill penalty applies per reset. Example: title 4 with 7 kills
             // fails the title ≤3 and ≤5 checks and matches title ≤8, kills ≤7, losing 3. Titles
             // above 24 are never penalised here.
-            if (!event1 && FB.title <= 3 && FB_game.playersAlive <= 20 && !(FB_game.playersKilled > 5))
+            if (!killPenaltyApplied && FB.title <= 3 && FB_game.playersAlive <= 20 && !(FB_game.playersKilled > 5))
             {
-                event1 = true;
+                killPenaltyApplied = true;
                 FB.titleProgress = FB.titleProgress - 3;
             }
-            if (!event1 && FB.title <= 5 && FB_game.playersAlive <= 20 && !(FB_game.playersKilled > 6))
+            if (!killPenaltyApplied && FB.title <= 5 && FB_game.playersAlive <= 20 && !(FB_game.playersKilled > 6))
             {
-                event1 = true;
+                killPenaltyApplied = true;
                 FB.titleProgress = FB.titleProgress - 3;
             }
-            if (!event1 && FB.title <= 8 && FB_game.playersAlive <= 20 && !(FB_game.playersKilled > 7))
+            if (!killPenaltyApplied && FB.title <= 8 && FB_game.playersAlive <= 20 && !(FB_game.playersKilled > 7))
             {
-                event1 = true;
+                killPenaltyApplied = true;
                 FB.titleProgress = FB.titleProgress - 3;
             }
-            if (!event1 && FB.title <= 12 && FB_game.playersAlive <= 20 && !(FB_game.playersKilled > 8))
+            if (!killPenaltyApplied && FB.title <= 12 && FB_game.playersAlive <= 20 && !(FB_game.playersKilled > 8))
             {
-                event1 = true;
+                killPenaltyApplied = true;
                 FB.titleProgress = FB.titleProgress - 4;
             }
-            if (!event1 && FB.title <= 16 && FB_game.playersAlive <= 20 && !(FB_game.playersKilled > 9))
+            if (!killPenaltyApplied && FB.title <= 16 && FB_game.playersAlive <= 20 && !(FB_game.playersKilled > 9))
             {
-                event1 = true;
+                killPenaltyApplied = true;
                 FB.titleProgress = FB.titleProgress - 4;
             }
-            if (!event1 && FB.title <= 18 && FB_game.playersAlive <= 20 && !(FB_game.playersKilled > 10))
+            if (!killPenaltyApplied && FB.title <= 18 && FB_game.playersAlive <= 20 && !(FB_game.playersKilled > 10))
             {
-                event1 = true;
+                killPenaltyApplied = true;
                 FB.titleProgress = FB.titleProgress - 5;
             }
-            if (!event1 && FB.title <= 20 && FB_game.playersAlive <= 20 && !(FB_game.playersKilled > 11))
+            if (!killPenaltyApplied && FB.title <= 20 && FB_game.playersAlive <= 20 && !(FB_game.playersKilled > 11))
             {
-                event1 = true;
+                killPenaltyApplied = true;
                 FB.titleProgress = FB.titleProgress - 6;
             }
-            if (!event1 && FB.title <= 22 && FB_game.playersAlive <= 20 && !(FB_game.playersKilled > 12))
+            if (!killPenaltyApplied && FB.title <= 22 && FB_game.playersAlive <= 20 && !(FB_game.playersKilled > 12))
             {
-                event1 = true;
+                killPenaltyApplied = true;
                 FB.titleProgress = FB.titleProgress - 7;
             }
-            if (!event1 && FB.title <= 24 && FB_game.playersAlive <= 20 && !(FB_game.playersKilled > 13))
+            if (!killPenaltyApplied && FB.title <= 24 && FB_game.playersAlive <= 20 && !(FB_game.playersKilled > 13))
             {
-                event1 = true;
+                killPenaltyApplied = true;
                 FB.titleProgress = FB.titleProgress - 8;
             }
-            // event2 arms the timer once per reset, 120000 ms (2 minutes) ahead. The ammo checks
-            // below run on every pass once it is armed.
-            if (!event2)
+            // ammoTimerArmed arms the timer once per reset, 120000 ms (2 minutes) ahead. The ammo
+            // checks below run on every pass once it is armed.
+            if (!ammoTimerArmed)
             {
-                event2 = true;
-                if (inverval == 0)
+                ammoTimerArmed = true;
+                if (ammoPenaltyInterval == 0)
                 {
-                    inverval = Game.GameTime + 120000;
+                    ammoPenaltyInterval = Game.GameTime + 120000;
                 }
             }
             // Each successful check moves the timer 2 minutes ahead. The later checks in the
             // same pass then fail, so at most 2 progress is lost per pass.
-            if (inverval != 0 && inverval < Game.GameTime && Game.Player.Character.Weapons.Current.Ammo <= 50 && !(FB.title > 5))
+            if (ammoPenaltyInterval != 0 && ammoPenaltyInterval < Game.GameTime && Game.Player.Character.Weapons.Current.Ammo <= 50 && !(FB.title > 5))
             {
-                inverval = Game.GameTime + 120000;
+                ammoPenaltyInterval = Game.GameTime + 120000;
                 FB.titleProgress = FB.titleProgress - 2;
             }
-            if (inverval != 0 && inverval < Game.GameTime && Game.Player.Character.Weapons.Current.Ammo <= 70 && !(FB.title > 10))
+            if (ammoPenaltyInterval != 0 && ammoPenaltyInterval < Game.GameTime && Game.Player.Character.Weapons.Current.Ammo <= 70 && !(FB.title > 10))
             {
-                inverval = Game.GameTime + 120000;
+                ammoPenaltyInterval = Game.GameTime + 120000;
                 FB.titleProgress = FB.titleProgress - 2;
             }
-            if (inverval != 0 && inverval < Game.GameTime && Game.Player.Character.Weapons.Current.Ammo <= 90 && !(FB.title > 15))
+            if (ammoPenaltyInterval != 0 && ammoPenaltyInterval < Game.GameTime && Game.Player.Character.Weapons.Current.Ammo <= 90 && !(FB.title > 15))
             {
-                inverval = Game.GameTime + 120000;
+                ammoPenaltyInterval = Game.GameTime + 120000;
                 FB.titleProgress = FB.titleProgress - 2;
             }
-            if (inverval != 0 && inverval < Game.GameTime && Game.Player.Character.Weapons.Current.Ammo <= 120 && !(FB.title > 20))
+            if (ammoPenaltyInterval != 0 && ammoPenaltyInterval < Game.GameTime && Game.Player.Character.Weapons.Current.Ammo <= 120 && !(FB.title > 20))
             {
-                inverval = Game.GameTime + 120000;
+                ammoPenaltyInterval = Game.GameTime + 120000;
                 FB.titleProgress = FB.titleProgress - 2;
             }
-            if (inverval != 0 && inverval < Game.GameTime && Game.Player.Character.Weapons.Current.Ammo <= 140 && !(FB.title > 24))
+            if (ammoPenaltyInterval != 0 && ammoPenaltyInterval < Game.GameTime && Game.Player.Character.Weapons.Current.Ammo <= 140 && !(FB.title > 24))
             {
-                inverval = Game.GameTime + 120000;
+                ammoPenaltyInterval = Game.GameTime + 120000;
                 FB.titleProgress = FB.titleProgress - 2;
             }
         }
