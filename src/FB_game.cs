@@ -2044,35 +2044,31 @@ public class FB_game : Script
     //  available 100% of the player reaching the zone using a script parachute and save plane entity
     private void AddScriptFlyToPlane(Vehicle plane, bool markAsNoLongerNeededAfterTime)
     {
-        #region params
-        Vehicle local_plane = plane;
-        #endregion
-
-        if (local_plane != null)
+        if (plane != null)
         {
             long timer = Game.GameTime + 501;
-            local_plane.LockStatus = VehicleLockStatus.StickPlayerInside;
-            local_plane.IsInvincible = true;
+            plane.LockStatus = VehicleLockStatus.StickPlayerInside;
+            plane.IsInvincible = true;
             long timerForMark = Game.GameTime + 180000;
-            float planeHeading = local_plane.Heading;
+            float planeHeading = plane.Heading;
 
             EventHandler handler = null;
             Tick += handler = (sender, e) =>
             {
                 #region  script parachute
-                if (local_plane != null)
+                if (plane != null)
                 {
-                    if (local_plane.Health >= 1)
+                    if (plane.Health >= 1)
                     {
                         // Roll and pitch are forced to 0 every frame, so the plane cannot drift
                         // off the line that crosses the zone.
-                        local_plane.Rotation = new Vector3(0, 0, planeHeading);
-                        local_plane.Speed = 30f;
+                        plane.Rotation = new Vector3(0, 0, planeHeading);
+                        plane.Speed = 30f;
                     }
                     if (timerForMark < Game.GameTime)
                     {
-                        local_plane.MarkAsNoLongerNeeded();
-                        local_plane = null;
+                        plane.MarkAsNoLongerNeeded();
+                        plane = null;
                         Tick -= handler;
                     }
                     else
@@ -2155,9 +2151,7 @@ public class FB_game : Script
     private void AddZoneFunction(Ped ped, bool markAsNoLongerNeededIfEntityDead, int outsizeOfZoneDamage)
     {
         #region params
-        Ped playerped = ped;
         long damageTimer = 0;
-        int globalOutsizeOfZoneDamage = outsizeOfZoneDamage;
         int screenEffectAlpha = 120;
         long screenEffectTimer = 0;
 
@@ -2165,17 +2159,17 @@ public class FB_game : Script
 
         #endregion
 
-        if (playerped != null)
+        if (ped != null)
         {
-            if (playerped.Health >= 1)
+            if (ped.Health >= 1)
             {
                 EventHandler handler = null;
                 Tick += handler = (sender, e) =>
                 {
                     #region  zone script
-                    if (playerped.Health >= 1)
+                    if (ped.Health >= 1)
                     {
-                        if (Vector3.Distance2D(playerped.Position, zoneCenter) > (currentZoneRadius / 2 + 4.5f))
+                        if (Vector3.Distance2D(ped.Position, zoneCenter) > (currentZoneRadius / 2 + 4.5f))
                         {
                             // In a vehicle, only a plane spares the ped. At a final size under 2,
                             // the vehicle class is not checked.
@@ -2183,21 +2177,21 @@ public class FB_game : Script
                             {
                                 if (currentZoneRadius >= 2)
                                 {
-                                    if (playerped.IsInVehicle() && playerped.CurrentVehicle.ClassType != VehicleClass.Planes)
+                                    if (ped.IsInVehicle() && ped.CurrentVehicle.ClassType != VehicleClass.Planes)
                                     {
                                         damageTimer = Game.GameTime + 100;
-                                        if (playerped.IsInvincible == false) playerped.Health -= globalOutsizeOfZoneDamage;
+                                        if (ped.IsInvincible == false) ped.Health -= outsizeOfZoneDamage;
                                     }
-                                    if (!playerped.IsInVehicle())
+                                    if (!ped.IsInVehicle())
                                     {
                                         damageTimer = Game.GameTime + 100;
-                                        if (playerped.IsInvincible == false) playerped.Health -= globalOutsizeOfZoneDamage;
+                                        if (ped.IsInvincible == false) ped.Health -= outsizeOfZoneDamage;
                                     }
                                 }
                                 else
                                 {
                                     damageTimer = Game.GameTime + 100;
-                                    if (playerped.IsInvincible == false) playerped.Health -= globalOutsizeOfZoneDamage;
+                                    if (ped.IsInvincible == false) ped.Health -= outsizeOfZoneDamage;
                                 }
                             }
                         }
@@ -2205,7 +2199,7 @@ public class FB_game : Script
                         // it can show when the camera is outside the zone before the body is.
                         // Alpha pulses between 90 and 150, one step per 10 ms, taking about 0.6 s
                         // each way.
-                        if (playerped == Game.Player.Character && GameplayCamera.Position.DistanceTo2D(zoneCenter) > (currentZoneRadius / 2 + 4.5f) && !playerped.IsInVehicle())
+                        if (ped == Game.Player.Character && GameplayCamera.Position.DistanceTo2D(zoneCenter) > (currentZoneRadius / 2 + 4.5f) && !ped.IsInVehicle())
                         {
                             UIContainer zonealertfading = new UIContainer(new Point(0, 0), new Size(UI.WIDTH, UI.HEIGHT), Color.FromArgb(screenEffectAlpha, 0, 51, 153));
                             zonealertfading.Draw();
@@ -2234,7 +2228,7 @@ public class FB_game : Script
                         }
                         else
                         {
-                            if (playerped == Game.Player.Character && GameplayCamera.Position.DistanceTo2D(zoneCenter) > (currentZoneRadius / 2 + 4.5f) && playerped.IsInVehicle() && playerped.CurrentVehicle.ClassType != VehicleClass.Planes)
+                            if (ped == Game.Player.Character && GameplayCamera.Position.DistanceTo2D(zoneCenter) > (currentZoneRadius / 2 + 4.5f) && ped.IsInVehicle() && ped.CurrentVehicle.ClassType != VehicleClass.Planes)
                             {
                                 UIContainer zonealertfading = new UIContainer(new Point(0, 0), new Size(UI.WIDTH, UI.HEIGHT), Color.FromArgb(screenEffectAlpha, 0, 51, 153));
                                 zonealertfading.Draw();
@@ -2267,17 +2261,17 @@ public class FB_game : Script
 
                     // The watcher detaches when the ped dies or the zone is turned off. If the ped
                     // is the player, a death is counted here as well.
-                    if (playerped.Health <= 0)
+                    if (ped.Health <= 0)
                     {
                         #region Entity dead function
 
                         #region markAsNoLongerNeededIfEntityDead check
                         if (markAsNoLongerNeededIfEntityDead)
                         {
-                            playerped.MarkAsNoLongerNeeded();
+                            ped.MarkAsNoLongerNeeded();
                         }
                         #endregion
-                        if (playerped == Game.Player.Character) FB.totalDeaths += 1;
+                        if (ped == Game.Player.Character) FB.totalDeaths += 1;
                         Tick -= handler;
                         #endregion
                     }
@@ -2302,10 +2296,6 @@ public class FB_game : Script
 
     private void EaseChangeLodDistance(Entity entity, int endLodDistance)
     {
-        #region params
-        int local_endLodDistance = endLodDistance;
-        #endregion
-
         if (entity != null)
         {
             long timer = 0;
@@ -2315,13 +2305,13 @@ public class FB_game : Script
             EventHandler handler = null;
             Tick += handler = (sender, e) =>
             {
-                if (timer < Game.GameTime && currentLodDistance < local_endLodDistance)
+                if (timer < Game.GameTime && currentLodDistance < endLodDistance)
                 {
                     timer = Game.GameTime + 10;
                     currentLodDistance++;
                     entity.LodDistance = currentLodDistance;
                 }
-                if (currentLodDistance == local_endLodDistance)
+                if (currentLodDistance == endLodDistance)
                 {
                     Tick -= handler;
                 }

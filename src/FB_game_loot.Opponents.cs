@@ -390,11 +390,10 @@ public partial class FB_game_loot : Script
                             ped.Weapons.Give(WeaponHash.HeavySniperMk2, (GTA.Native.Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 200, 800)), true, true);
                     }
 
-                    var pp = ped.Position;
                     // The ped is kept only if it is at least 125 units from a point 30 units in
                     // front of the camera. Otherwise it is deleted at once, so nothing pops into
                     // view near the player.
-                    if (pp.DistanceTo(GameplayCamera.GetOffsetInWorldCoords(new Vector3(0, 30, 0))) >= 125)
+                    if (ped.Position.DistanceTo(GameplayCamera.GetOffsetInWorldCoords(new Vector3(0, 30, 0))) >= 125)
                     {
                         // tick
                         EventHandler handler = null;
@@ -727,8 +726,7 @@ public partial class FB_game_loot : Script
                     // may be applied again.
                     long attackInterval = 0;
 
-                    var pp = ped.Position;
-                    if (pp.DistanceTo(GameplayCamera.GetOffsetInWorldCoords(new Vector3(0, 30, 0))) >= 125)
+                    if (ped.Position.DistanceTo(GameplayCamera.GetOffsetInWorldCoords(new Vector3(0, 30, 0))) >= 125)
                     {
                         // tick
                         EventHandler handler = null;
