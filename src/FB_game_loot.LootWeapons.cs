@@ -22,7 +22,6 @@ public partial class FB_game_loot : Script
         // false only when the next spawn call runs.
         FB_game.isPlayerInLooting = false;
 
-        var spawnLootShotgun = false;
         // loot1 and loot1Exists are captured by the handler below. Each call gets its own copies,
         // so pickups never share state.
         Prop loot1 = null;
@@ -31,7 +30,7 @@ public partial class FB_game_loot : Script
         // Nothing is spawned while 500 pickups are already counted, or while some pickup holds the
         // proximity claim (currentNearLootId is not 0). In either case the call does nothing and
         // reports nothing.
-        if (spawnLootShotgun == false && FB_game.debugLootCount < 500 && loot1Exists == false && FB_game.currentNearLootId == 0)
+        if (FB_game.debugLootCount < 500 && loot1Exists == false && FB_game.currentNearLootId == 0)
         {
             loot1 = World.CreateProp(new Model("prop_w_pickup_shotgun"), loot1spawnPositionForCheck, new Vector3(0f, 0f, 0f), false, false);
             // Every path that deletes the prop decrements this counter once. The flag and the
@@ -141,12 +140,11 @@ public partial class FB_game_loot : Script
     {
         FB_game.isPlayerInLooting = false;
 
-        var spawnLootShotgun = false;
         Prop loot1 = null;
         var loot1Exists = false;
 
         // Spawns only under 500 pickups and while no claim is held; otherwise it returns silently.
-        if (spawnLootShotgun == false && FB_game.debugLootCount < 500 && loot1Exists == false && FB_game.currentNearLootId == 0)
+        if (FB_game.debugLootCount < 500 && loot1Exists == false && FB_game.currentNearLootId == 0)
         {
             loot1 = World.CreateProp(new Model("prop_w_pickup_rifle_ak"), loot1spawnPositionForCheck, new Vector3(0f, 0f, 0f), false, false);
             FB_game.debugLootCount++;
@@ -233,12 +231,11 @@ public partial class FB_game_loot : Script
     {
         FB_game.isPlayerInLooting = false;
 
-        var spawnLootShotgun = false;
         Prop loot1 = null;
         var loot1Exists = false;
 
         // Spawns only under 500 pickups and while no claim is held.
-        if (spawnLootShotgun == false && FB_game.debugLootCount < 500 && loot1Exists == false && FB_game.currentNearLootId == 0)
+        if (FB_game.debugLootCount < 500 && loot1Exists == false && FB_game.currentNearLootId == 0)
         {
             loot1 = World.CreateProp(new Model("prop_w_pickup_tec9"), loot1spawnPositionForCheck, new Vector3(0f, 0f, 0f), false, false);
             FB_game.debugLootCount++;
@@ -325,12 +322,11 @@ public partial class FB_game_loot : Script
     {
         FB_game.isPlayerInLooting = false;
 
-        var spawnLootShotgun = false;
         Prop loot1 = null;
         var loot1Exists = false;
 
         // Spawns only under 500 pickups and while no claim is held.
-        if (spawnLootShotgun == false && FB_game.debugLootCount < 500 && loot1Exists == false && FB_game.currentNearLootId == 0)
+        if (FB_game.debugLootCount < 500 && loot1Exists == false && FB_game.currentNearLootId == 0)
         {
             loot1 = World.CreateProp(new Model("prop_w_pickup_raypistol"), loot1spawnPositionForCheck, new Vector3(0f, 0f, 0f), false, false);
             FB_game.debugLootCount++;
@@ -418,12 +414,11 @@ public partial class FB_game_loot : Script
     {
         FB_game.isPlayerInLooting = false;
 
-        var spawnLootShotgun = false;
         Prop loot1 = null;
         var loot1Exists = false;
 
         // Spawns only under 500 pickups and while no claim is held.
-        if (spawnLootShotgun == false && FB_game.debugLootCount < 500 && loot1Exists == false && FB_game.currentNearLootId == 0)
+        if (FB_game.debugLootCount < 500 && loot1Exists == false && FB_game.currentNearLootId == 0)
         {
             loot1 = World.CreateProp(new Model("w_ar_carbinerifle"), loot1spawnPositionForCheck, new Vector3(0f, 0f, 0f), false, false);
             FB_game.debugLootCount++;
@@ -510,12 +505,11 @@ public partial class FB_game_loot : Script
     {
         FB_game.isPlayerInLooting = false;
 
-        var spawnLootShotgun = false;
         Prop loot1 = null;
         var loot1Exists = false;
 
         // Spawns only under 500 pickups and while no claim is held.
-        if (spawnLootShotgun == false && FB_game.debugLootCount < 500 && loot1Exists == false && FB_game.currentNearLootId == 0)
+        if (FB_game.debugLootCount < 500 && loot1Exists == false && FB_game.currentNearLootId == 0)
         {
             loot1 = World.CreateProp(new Model("w_sr_marksmanrifle"), loot1spawnPositionForCheck, new Vector3(0f, 0f, 0f), false, false);
             FB_game.debugLootCount++;
@@ -599,12 +593,11 @@ public partial class FB_game_loot : Script
     {
         FB_game.isPlayerInLooting = false;
 
-        var spawnLootShotgun = false;
         Prop loot1 = null;
         var loot1Exists = false;
 
         // Spawns only under 500 pickups and while no claim is held.
-        if (spawnLootShotgun == false && FB_game.debugLootCount < 500 && loot1Exists == false && FB_game.currentNearLootId == 0)
+        if (FB_game.debugLootCount < 500 && loot1Exists == false && FB_game.currentNearLootId == 0)
         {
             loot1 = World.CreateProp(new Model("w_sr_sniperrifle"), loot1spawnPositionForCheck, new Vector3(0f, 0f, 0f), false, false);
             FB_game.debugLootCount++;
