@@ -1,8 +1,5 @@
 using System;
-using System.Drawing;
 using GTA;
-using GTA.Native;
-using GTA.Math;
 using System.Windows.Forms;
 
 public class FB_game_rank : Script
